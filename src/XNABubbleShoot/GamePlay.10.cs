@@ -16,25 +16,25 @@ namespace XNABubbleShoot
 		/// Draws the booster bar, any booster being bought or dragged, and the purchase or
 		/// out-of-moves panel on top. The panel is drawn last so it covers the bar.
 		/// </summary>
-		private void DrawPowerSani()
+		private void DrawPower()
 		{
 			this.spriteBatch.Draw(this.TexBall[16], ConvertUnits.ToDisplayUnits(this.PowerElectricShock), null, Color.White, 0f, new Vector2((float)(this.TexBall[16].Width / 2), (float)(this.TexBall[16].Height / 2)), 1.7f, SpriteEffects.None, 1f);
 			this.DrawBubbleAt(118, ConvertUnits.ToDisplayUnits(this.PowerElectricShock + new Vector2(0f, 0.5f)), 0f, 1f + this.heart.Y, 0);
-			// There are five booster slots spaced 2 units apart starting 2 units right of
-			// PosOfPowerAtUse. Slot 3, for example, sits at x + 8.
+			// There are five booster slots spaced 1.3 units apart starting 2 units right of
+			// PosOfPowerAtUse, where PowerPick tests the taps. Slot 3, for example, sits at x + 5.9.
 			for (int i = 0; i < 5; i++)
 			{
-				this.spriteBatch.Draw(this.TexBall[16], ConvertUnits.ToDisplayUnits(this.PosOfPowerAtUse + new Vector2(2f + (float)i * 2f, 0.1f)), null, Color.White, 0f, new Vector2((float)(this.TexBall[16].Width / 2), (float)(this.TexBall[16].Height / 2)), 1.7f, SpriteEffects.None, 1f);
+				this.spriteBatch.Draw(this.TexBall[16], ConvertUnits.ToDisplayUnits(this.PosOfPowerAtUse + new Vector2(2f + (float)i * 1.3f, 0.1f)), null, Color.White, 0f, new Vector2((float)(this.TexBall[16].Width / 2), (float)(this.TexBall[16].Height / 2)), 1.7f, SpriteEffects.None, 1f);
 				// With zero stock the slot shows TexPower[i] under the TexPower[12] overlay. With
 				// stock above zero it shows TexPower[i + 5] with the count beside it.
 				if (GamePlay.PowerCount[i] == 0)
 				{
-					this.spriteBatch.Draw(this.TexPower[i], ConvertUnits.ToDisplayUnits(this.PosOfPowerAtUse + new Vector2(2f + (float)i * 2f, 0f)), null, Color.White, 0f, new Vector2((float)(this.TexPower[i].Width / 2), (float)(this.TexPower[i].Height / 2)), 1.2f, SpriteEffects.None, 1f);
-					this.spriteBatch.Draw(this.TexPower[12], ConvertUnits.ToDisplayUnits(this.PosOfPowerAtUse + new Vector2(2.5f + (float)i * 2f, 0.4f)), null, Color.White, 0f, new Vector2((float)(this.TexPower[12].Width / 2), (float)(this.TexPower[12].Height / 2)), 1.25f, SpriteEffects.None, 1f);
+					this.spriteBatch.Draw(this.TexPower[i], ConvertUnits.ToDisplayUnits(this.PosOfPowerAtUse + new Vector2(2f + (float)i * 1.3f, 0f)), null, Color.White, 0f, new Vector2((float)(this.TexPower[i].Width / 2), (float)(this.TexPower[i].Height / 2)), 1.2f, SpriteEffects.None, 1f);
+					this.spriteBatch.Draw(this.TexPower[12], ConvertUnits.ToDisplayUnits(this.PosOfPowerAtUse + new Vector2(2.5f + (float)i * 1.3f, 0.4f)), null, Color.White, 0f, new Vector2((float)(this.TexPower[12].Width / 2), (float)(this.TexPower[12].Height / 2)), 1.25f, SpriteEffects.None, 1f);
 				}
 				else
 				{
-					this.DrawPowerWithCount(i, this.PosOfPowerAtUse + new Vector2(2f + (float)i * 2f, 0.1f), GamePlay.PowerCount[i]);
+					this.DrawPowerWithCount(i, this.PosOfPowerAtUse + new Vector2(2f + (float)i * 1.3f, 0.1f), GamePlay.PowerCount[i]);
 				}
 			}
 			// A bought booster flies to its slot with its own tween. Index is passed as the count,
@@ -241,7 +241,7 @@ namespace XNABubbleShoot
 						{
 							// A coloured ball previews its own colour along the path. Any special
 							// ball shows bubble 6, frame 1, instead.
-							if (base.BallIsColorBall(this.ListInventory[0]._Colour))
+							if (this.BallIsColorBall(this.ListInventory[0]._Colour))
 							{
 								this.DrawBubbleAt(this.ListInventory[0]._Colour, ConvertUnits.ToDisplayUnits(this.ListPathCal[i]), 0f, 0.5f * (float)(36 - i * 2) / 36f, 0);
 							}

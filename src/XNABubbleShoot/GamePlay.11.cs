@@ -321,6 +321,27 @@ namespace XNABubbleShoot
 
         }
 
+        /// <summary>
+        /// Draws, in display units, the sides of the pots (ListPot[2..], built from Pot; the walls
+        /// ListPot[0..1] are drawn in DrawLayerWorld), the falling bodies at the size of their
+        /// circles, with the colour kept in UserData, and the score popups.
+        /// </summary>
+        private void DrawPotAndDisjoint()
+        {
+            for (int i = 2; i < ListPot.Count; i++)
+            {
+                spriteBatch.Draw(TexWall, ConvertUnits.ToDisplayUnits(ListPot[i].Position), Rectangle(0, 0, Pot[i - 2, 2], Pot[i - 2, 3]), Color.White * 0.5f, MathHelper.ToRadians(Pot[i - 2, 4]), Vector2(Pot[i - 2, 2], Pot[i - 2, 3]) / 2, 1.0f, SpriteEffects.None, 1);
+            }
+            for (int i = 0; i < ListDisjoint.Count; i++)
+            {
+                DrawBubbleAt((int)((Vector2)ListDisjoint[i].UserData).X, ConvertUnits.ToDisplayUnits(ListDisjoint[i].Position), 0, 0.5f, 0);
+            }
+            for (int i = 0; i < ListScore.Count; i++)
+            {
+                spriteBatch.DrawString(screenManager.MyGameFont, ListScore[i].Score.ToString(), ConvertUnits.ToDisplayUnits(ListScore[i].Pos), BubbleColor[ListScore[i].Colo], 0, screenManager.MyGameFont.MeasureString(ListScore[i].Score.ToString()) / 2, ListScore[i].Scale, SpriteEffects.None, 1);
+            }
+        }
+
         private void DrawScore()
         {
 

@@ -800,10 +800,13 @@ namespace XNABubbleShoot
 			OfferPurchase = false;
 			Adjust = 4;
 		}
+		/// <summary>
+		/// The tween's end sets _tween.complete.isFinished, which UpdateAddOrDeleteBody waits for.
+		/// </summary>
 		private void InitializeTween(TweenObject _tween, Vector2 From, Vector2 To, float InTime)
 		{
 			_tween.Location = From;
-			screenManager.UpdateTween (_tween, 2,InTime, To);
+			Tween.to (_tween, 2, InTime).ease (_tween.Equation).target (To.X, To.Y).start (screenManager.tweenManager).setCallback (_tween.complete);
 		}
 		private bool AllowToDele()
 		{
@@ -827,6 +830,328 @@ namespace XNABubbleShoot
 			StructShoot._Ball.UserData = Vector2(-1,0);
 			ListUnusedDisjoint.Add (StructShoot);
 			ListDisjoint.RemoveAt (Ind);
+		}
+		/// <summary>
+		/// Runs each frame after the touch: applies and removes what the tweens, animations and
+		/// falling bodies started once they end, fills the launcher at the start of a level, counts
+		/// the score and the freed fish, and ends the level when it is won or the shots run out.
+		/// A tween has ended when its complete flag is set (InitializeTween).
+		/// </summary>
+		private void UpdateAddOrDeleteBody()
+		{
+			// The launcher is empty only at the start of a level: two balls slide onto their stands
+			// as after a purchase of moves.
+			for (int i = ListInventory.Count; i < 2; i++) {
+				AddInventory ();
+				InventoryUpdationNew (i, 2, i);
+			}
+			// A settled shot shows in its cell once its flying copy arrives.
+			for (int i = 0; i < ListVBall.Count; i++) {
+				if (ListVBall [i]._tweenObj.complete.isFinished) {
+					if (ListVBall [i].Index < ListBall.Count) {
+						StructBallProp = ListBall [ListVBall [i].Index];
+						StructBallProp.IsAppear = true;
+						ListBall [ListVBall [i].Index] = StructBallProp;
+					}
+					ListVBall.RemoveAt (i);
+					i--;
+				}
+			}
+			// A ball moved round a gear takes its new cell with its shell and timer. A gear at the
+			// edge of the board moves itself as its missing neighbour, so the gears are shown again.
+			for (int i = 0; i < ListVGear.Count; i++) {
+				if (ListVGear [i]._tweenObj.complete.isFinished) {
+					VirtualBall LVBall = ListVGear [i];
+					if (LVBall.Index < ListBall.Count) {
+						ChangeBallColor (LVBall.Index, LVBall._Colour);
+						StructBallProp = ListBall [LVBall.Index];
+						StructBallProp.IsAppear = true;
+						StructBallProp.ShellState = LVBall.VBall.ShellState;
+						StructBallProp.ShellBall = LVBall.VBall.ShellBall;
+						StructBallProp.CategoryNo = LVBall.VBall.CategoryNo;
+						ListBall [LVBall.Index] = StructBallProp;
+						if (LVBall.VBall.CategoryNo != -1 && !ListBallWithTimmer.Contains (LVBall.Index))
+							ListBallWithTimmer.Add (LVBall.Index);
+					}
+					ListVGear.RemoveAt (i);
+					i--;
+					for (int j = 0; ListVGear.Count == 0 && j < ListGear.Count; j++) {
+						if (ListGear [j] < ListBall.Count) {
+							StructBallProp = ListBall [ListGear [j]];
+							StructBallProp.IsAppear = true;
+							ListBall [ListGear [j]] = StructBallProp;
+						}
+					}
+				}
+			}
+			for (int i = 0; i < ListGearRotation.Count; i++) {
+				if (ListGearRotation [i].Index < ListBall.Count) {
+					StructBallProp = ListBall [ListGearRotation [i].Index];
+					StructBallProp.Rotation = ListGearRotation [i]._tweenObj.Location.X;
+					ListBall [ListGearRotation [i].Index] = StructBallProp;
+				}
+				if (ListGearRotation [i]._tweenObj.complete.isFinished) {
+					ListGearRotation.RemoveAt (i);
+					i--;
+				}
+			}
+			// A launcher ball that slid to its stand gets its colour back (InventoryUpdationNew,
+			// InventorySwap).
+			for (int i = 0; i < ListInventorySwap.Count; i++) {
+				if (ListInventorySwap [i]._tweenObj.complete.isFinished) {
+					if (ListInventorySwap [i].Index < ListInventory.Count) {
+						StructShoot = ListInventory [ListInventorySwap [i].Index];
+						StructShoot._Colour = ListInventorySwap [i]._Colour;
+						ListInventory [ListInventorySwap [i].Index] = StructShoot;
+					}
+					ListInventorySwap.RemoveAt (i);
+					i--;
+				}
+			}
+			// The incrementor's tokens fly to the launcher one after the other; a waiting token lies
+			// on the board (drawn at Map.Position + Location).
+			if (ListIncrementory.Count > 0 && ListIncrementory [0]._tweenObj.complete.isFinished) {
+				ListIncrementory.RemoveAt (0);
+				if (ListIncrementory.Count > 0)
+					InitializeTween (ListIncrementory [0]._tweenObj, ListIncrementory [0]._tweenObj.Location + Map.Position, ListIncrementory [0].FinalPosition, 0.2f);
+			}
+			// A fireball's flame breaks its target when it arrives.
+			for (int i = 0; i < ListVFire.Count; i++) {
+				if (ListVFire [i]._tweenObj.complete.isFinished) {
+					int Ind = ListVFire [i].Index;
+					if (Ind < ListBall.Count && BallIsColorBall (ListBall [Ind]._Colour)) {
+						ListAnimationFireBlast.Add (GetAnimate (ListBall [Ind]._Colour, ListBall [Ind].OffSet, 0, 1));
+						BlastAt (Ind);
+						checkDisjoint = true;
+					}
+					ListVFire.RemoveAt (i);
+					i--;
+				}
+			}
+			// An octopus's ball fills the empty cell it was fired at.
+			for (int i = 0; i < ListOctopusFireBall.Count; i++) {
+				if (ListOctopusFireBall [i]._tweenObj.complete.isFinished) {
+					int Ind = ListOctopusFireBall [i].Index;
+					if (Ind < ListBall.Count && ListBall [Ind]._Colour == -1) {
+						ChangeBallColor (Ind, ListOctopusFireBall [i]._Colour);
+						AddToChangeScale (Ind, 10);
+					}
+					ListOctopusFireBall.RemoveAt (i);
+					i--;
+				}
+			}
+			if (StructBlackHole._tweenObj != null && StructBlackHole._tweenObj.complete.isFinished) {
+				StructBlackHole._tweenObj = null;
+			}
+			// A booster that reached its place: boosters 0 to 2 now follow the drag; boosters 3 and 4
+			// and the electric shock (5) load the launcher ball as what they fly as: the bomb (39),
+			// the rainbow (17) and the electric bomb (18).
+			if (_TweenPowerMovement._tweenObj != null && _TweenPowerMovement._tweenObj.complete.isFinished && (PowerActive < 3 || ListInventorySwap.Count == 0)) {
+				if (PowerActive > 2 && ListInventory.Count > 0) {
+					StructShoot = ListInventory [0];
+					StructShoot._Colour = PowerActive == 3 ? 39 : PowerActive == 4 ? 17 : 18;
+					ListInventory [0] = StructShoot;
+					if (PowerActive < 5) {
+						PowerCount [PowerActive]--;
+						DBHelper.DatabaseHelperClass MyDb = new DBHelper.DatabaseHelperClass ();
+						MyDb.UpdatePowerInfo (PowerActive, PowerCount [PowerActive], ScreenManager.CoinForPurchase);
+					}
+					PowerActive = -1;
+					_TweenPowerMovement._Colour = -1;
+				}
+				_TweenPowerMovement._tweenObj = null;
+			}
+			// Boosters 0 to 2 aim at the ball under the dragged icon (PowerWorkOnBubble, 0 for none):
+			// the hammer at that ball, the row brush at the colour balls of its row, the colour
+			// eliminator at every ball of its colour.
+			if (PowerActive > -1 && PowerActive < 3 && _TweenPowerMovement._tweenObj == null) {
+				ListEffectedBall.Clear ();
+				PowerWorkOnBubble = 0;
+				for (int i = 0; i < ListBall.Count; i++) {
+					if (ListBall [i]._Colour != -1 && (Map.Position + ListBall [i].OffSet - PowerDragPos).Length () < 0.5f)
+						PowerWorkOnBubble = i;
+				}
+				for (int i = 0; PowerWorkOnBubble > 0 && !BallIsBird (ListBall [PowerWorkOnBubble]._Colour) && i < ListBall.Count; i++) {
+					if ((PowerActive == 0 && i == PowerWorkOnBubble)
+					    || (PowerActive == 1 && i / _MaxCol == PowerWorkOnBubble / _MaxCol && BallIsColorBall (ListBall [i]._Colour) && BallIsColorBall (ListBall [PowerWorkOnBubble]._Colour))
+					    || (PowerActive == 2 && ListBall [i]._Colour == ListBall [PowerWorkOnBubble]._Colour && BallIsColorBall (ListBall [i]._Colour)))
+						ListEffectedBall.Add (i);
+				}
+			}
+			// A bought booster is credited when it lands in its slot.
+			if (_TweenPowerPurchase._tweenObj != null && _TweenPowerPurchase._tweenObj.complete.isFinished) {
+				PowerCount [_TweenPowerPurchase._Colour] += _TweenPowerPurchase.Index;
+				_TweenPowerPurchase._tweenObj = null;
+			}
+			UpdateAnimation (ListAnimationBlast, TexBlast.GetLength (1));
+			UpdateAnimation (ListAnimationGermBlast, 2 * GermBlast.Length);
+			UpdateAnimation (ListAnimationHalfBalllBlast, 4 * TexHalfBall.Length);
+			UpdateAnimation (ListAnimationBubbleBreak, TexBubbleBreak.Length);
+			UpdateAnimation (ListAnimationFillerBreak, TexFillerBreak.Length);
+			UpdateAnimation (ListAnimationBomb, TexBomb.Length);
+			UpdateAnimation (ListAnimationElectric, 10);
+			UpdateAnimation (ListAnimationFireBlast, TexBlast.GetLength (1));
+			// A germ that attacked a landed ball turns it into a germ after its frames (Germ[Y / 3]).
+			for (int i = 0; i < ListGermAttack.Count; i++) {
+				if (ListGermAttack [i].Y < 3 * Germ.Length - 1) {
+					ListGermAttack [i] = Point (ListGermAttack [i].X, ListGermAttack [i].Y + 1);
+				} else {
+					if (ListGermAttack [i].X < ListBall.Count && ListBall [ListGermAttack [i].X]._Colour != -1) {
+						ChangeBallColor (ListGermAttack [i].X, 28);
+						UpdateGermMatch (ListGermAttack [i].X);
+					}
+					ListGermAttack.RemoveAt (i);
+					i--;
+				}
+			}
+			// A ball that popped in (AddToChangeScale) grows back to scale 1.
+			for (int i = 0; i < ChangeInScale.Count; i++) {
+				if (ChangeInScale [i] < ListBall.Count && ListBall [ChangeInScale [i]].Scale > 1) {
+					StructBallProp = ListBall [ChangeInScale [i]];
+					StructBallProp.Scale = Math.Max (1, StructBallProp.Scale - 1);
+					ListBall [ChangeInScale [i]] = StructBallProp;
+				} else {
+					ChangeInScale.RemoveAt (i);
+					i--;
+				}
+			}
+			// Score popups rise and shrink, then their score is added; the shown score counts up to it.
+			for (int i = 0; i < ListScore.Count; i++) {
+				TypeScore LScore = ListScore [i];
+				LScore.Pos.Y -= 0.02f;
+				LScore.Scale -= 0.02f;
+				if (LScore.Scale < 0.4f) {
+					LevelScore += LScore.Score;
+					ListScore.RemoveAt (i);
+					i--;
+				} else
+					ListScore [i] = LScore;
+			}
+			GoScore = Math.Min (LevelScore, GoScore + Math.Max (10, (LevelScore - GoScore) / 10));
+			for (int i = 0; i < ListEncourage.Count; i++) {
+				Encour LEncour = ListEncourage [i];
+				LEncour.EnColor -= 0.03f;
+				if (LEncour.EnColor <= 0) {
+					ListEncourage.RemoveAt (i);
+					i--;
+				} else
+					ListEncourage [i] = LEncour;
+			}
+			// The first freed fish swims off over ten frames (CountBirdFree) and counts as rescued.
+			if (ListBirdAfterFree.Count > 0 && CountBirdFree >= 10) {
+				ListBirdAfterFree.RemoveAt (0);
+				CountBirdFree = 0;
+				TotalFishFree++;
+				FishSound ();
+			}
+			// Balls cut loose hang for a few frames, then fall as bodies; a fish among them is freed,
+			// as in BlastAt.
+			if (ListBeforeDisjoint.Count > 0 && ++delayListbefore > 10) {
+				for (int i = 0; i < ListBeforeDisjoint.Count; i++) {
+					if (BallIsBird (ListBeforeDisjoint [i]._Colour))
+						ListBirdAfterFree.Add (ListBeforeDisjoint [i]);
+					else
+						CreatedFallingBall (ListBeforeDisjoint [i]._Colour, Map.Position + ListBeforeDisjoint [i].OffSet);
+				}
+				ListBeforeDisjoint.Clear ();
+				delayListbefore = 0;
+			}
+			// A falling body that dropped past the pots is parked for reuse and scores ScoreMeter in
+			// the pot it fell through; the pots lie between the Pot sides, their scores at RecScore.
+			for (int i = 0; i < ListDisjoint.Count; i++) {
+				if (ListDisjoint [i].Position.Y > 10) {
+					int PotNo = 0;
+					while (PotNo < RecScore.GetLength (0) - 1 && Pot [PotNo + 1, 0] / 100f < ListDisjoint [i].Position.X)
+						PotNo++;
+					ListScore.Add (GetScore (ScoreMeter, Vector2 (RecScore [PotNo, 0], RecScore [PotNo, 1]) / 10f, 0.8f, (int)((Vector2)ListDisjoint [i].UserData).X));
+					popSound ();
+					AddToRemoveList (i);
+					i--;
+				}
+			}
+			if (isAddNewRow) {
+				AddNewRow ();
+				isAddNewRow = false;
+			}
+			if (Run && ListInventory.Count > 1) {
+				checkInventoreyColor ();
+			}
+			// The level is won when every fish is free, or, on a level without fish, when the top
+			// row is clear. After that the shots left are fired one every ten frames.
+			if (!AfterLevelComplete && TotalFishFree >= TotalFishToRescue && (TotalFishToRescue > 0 || AllowToDele ())) {
+				AfterLevelComplete = true;
+			}
+			if (AfterLevelComplete && !TriggerWait && ++ShootCount > 10) {
+				TriggerWait = true;
+				ShootCount = 0;
+			}
+			// Out of shots before the win: once all has settled, moves are offered for coins (menu
+			// 5), then for a video (menu 6); declining them, or running out again, fails the level.
+			if (!AfterLevelComplete && purchaseMenu == -1 && PowerActive == -1 && MaxBall < 1 && ListShootedBall.Count == 0 && ListVBall.Count == 0 && ListPerformMatch.Count == 0 && !checkDisjoint
+			    && ListBeforeDisjoint.Count == 0 && ListBirdAfterFree.Count == 0 && ListIncrementory.Count == 0 && ListInventorySwap.Count == 0) {
+				if (waitFail < 30) {
+					waitFail++;
+				} else {
+					waitFail = 0;
+					if (!displayedofferpuchase) {
+						displayedofferpuchase = true;
+						purchaseMenu = 5;
+					} else if (watchTogetMoves && screenManager.Is_Any_Video_Ad_Available ()) {
+						watchTogetMoves = false;
+						purchaseMenu = 6;
+					} else {
+						GameStatus (2);
+					}
+				}
+			}
+		}
+		/// <summary>
+		/// Steps each animation one frame and drops it once Counter / TimeForEachFrame reaches
+		/// NoOfFrame, the number of frames its drawing has.
+		/// </summary>
+		private void UpdateAnimation(List<Animate> LAnimation, int NoOfFrame)
+		{
+			for (int i = 0; i < LAnimation.Count; i++) {
+				Animate LAnimate = LAnimation [i];
+				LAnimate.Counter++;
+				if (LAnimate.Counter / LAnimate.TimeForEachFrame >= NoOfFrame) {
+					LAnimation.RemoveAt (i);
+					i--;
+				} else
+					LAnimation [i] = LAnimate;
+			}
+		}
+		/// <summary>
+		/// Advances the counters the drawing reads: the sprite cycles, the freed fish's frame, the
+		/// electric meter (BubblePopped.Y follows the popped count X up to 70) with its heart, the
+		/// moves counter's pulse while few moves are left, and the knock-back of the balls round a
+		/// landed shot (ReSetPosition: _CounterRes out to 10 and back).
+		/// </summary>
+		private void UpdateCounter()
+		{
+			CounterSpark = (CounterSpark + 1) % 360;
+			CounterEle = (CounterEle + 1) % 18;
+			CounterHole = (CounterHole + 1) % 408;
+			CounterScale = (CounterScale + 2) % 100;
+			fishCount = (fishCount + 1) % 62;
+			CountBirdFree = ListBirdAfterFree.Count > 0 ? CountBirdFree + 1 : 0;
+			if (BubblePopped.Y < Math.Min (BubblePopped.X, 70)) {
+				BubblePopped.Y++;
+			}
+			heart.X = (heart.X + 1) % 20;
+			heart.Y = BubblePopped.Y >= 70 ? Math.Abs (heart.X - 10) / 50f : 0;
+			ScaleMax.X = (ScaleMax.X + 1) % 20;
+			ScaleMax.Y = MaxBall < (int)NoOfBall.Five ? Math.Abs (ScaleMax.X - 10) / 50f : 0;
+			if (_CounterResStatus == 1 && (_CounterRes += 2) >= 10) {
+				_CounterResStatus = 2;
+			} else if (_CounterResStatus == 2 && (_CounterRes -= 2) <= 0) {
+				_CounterResStatus = 0;
+				for (int i = 0; i < ListBall.Count; i++) {
+					StructBallProp = ListBall [i];
+					StructBallProp.ReSet = Vector2 (0, 0);
+					ListBall [i] = StructBallProp;
+				}
+			}
 		}
 
 

@@ -7,7 +7,6 @@ using FarseerPhysics.Factories;
 using FarseerPhysics.Dynamics;
 using FarseerPhysics.Dynamics.Contacts;
 using MonoGame.Extended;
-using MonoGame.Extended.ViewportAdapters;
 using System.Collections.Generic;
 using System.Linq;
 using FarseerPhysics.Collision;
@@ -15,10 +14,6 @@ using FarseerPhysics.Common;
 using Microsoft.Xna.Framework.Media;
 using TweenEngine;
 using TweenAccesors;
-using FarseerPhysics.Dynamics.Joints;
-using Microsoft.AppCenter;
-using Microsoft.AppCenter.Crashes;
-using Microsoft.AppCenter.Analytics;
 
 namespace XNABubbleShoot
 {
@@ -980,8 +975,8 @@ namespace XNABubbleShoot
 
 		/// <summary>
 		/// If another timer ball shares this ball's category, it gets a new category whose index is
-		/// the next timer-list entry, with a new 2..4 countdown. In either case it gets a random
-		/// colour 0..5.
+		/// the next timer-list entry, with a new 2..3 countdown, as TexNum holds digits 1..3. In
+		/// either case it gets a random colour 0..5.
 		/// </summary>
 		void AssignNewCategory(int LIndex)
         {
@@ -996,7 +991,7 @@ namespace XNABubbleShoot
                     StructBallProp = ListBall[LIndex];
                     StructBallProp.CategoryNo = ListBallTimmer.Count;
                     ListBall[LIndex] = StructBallProp;
-                    ListBallTimmer.Add(ran.Next(2, 5));
+                    ListBallTimmer.Add(ran.Next(2, 4));
                     ChangeBallColor(LIndex, ran.Next(0, 6));
                     Done = true;
                     break;

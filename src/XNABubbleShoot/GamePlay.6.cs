@@ -493,8 +493,8 @@ namespace XNABubbleShoot
             ListEffectedBall.Clear();
         }
         /// <summary>
-        /// Reverse of OpenPowerOption: returns the icon to its slot. PowerActive is left unchanged
-        /// here.
+        /// Reverse of OpenPowerOption: returns the icon to its slot and ends the booster, so that
+        /// shooting, which needs PowerActive at -1, works again.
         /// </summary>
         void ClosePowerOption()
         {
@@ -506,6 +506,7 @@ namespace XNABubbleShoot
             InitializeTween(_TweenPowerMovement._tweenObj, _TweenPowerMovement._tweenObj.Location, _TweenPowerMovement.FinalPosition, 1);
             PowerDragPos = Vector2(0f, 3.5f);
             ListEffectedBall.Clear();
+            PowerActive = -1;
         }
 
         /// <summary>

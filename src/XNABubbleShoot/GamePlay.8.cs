@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -11,10 +10,7 @@ using MonoGame.Extended.BitmapFonts;
 using System.Xml.Serialization;
 using FarseerPhysics.Factories;
 using System.Xml.Linq;
-using MonoGame.Extended.Input.InputListeners;
 using Microsoft.Xna.Framework.Input.Touch;
-using MonoGame.Extended.ViewportAdapters;
-using ClassLibrary1;
 using TweenAccesors;
 
 namespace XNABubbleShoot
@@ -88,7 +84,7 @@ namespace XNABubbleShoot
             // score, level and buttons stay fixed on screen while the play field scrolls. Anything
             // drawn after End and before the next Begin would throw.
             spriteBatch.End();
-            var _mat = screenManager._mono_camera.GetViewMatrix(Vector2.Zero);
+            var _mat = screenManager._mono_camera.GetViewMatrix(Microsoft.Xna.Framework.Vector2.Zero);
             spriteBatch.Begin(transformMatrix: _mat);
 
             spriteBatch.Draw(TexBg[0], Vector2(Device_Width / 2,0), null, Color.White, 0, Vector2(TexBg[0].Width / 2, TexBg[0].Height / 2), Vector2(.67f, .6f), SpriteEffects.FlipHorizontally, 1);

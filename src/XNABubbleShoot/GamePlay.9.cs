@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Audio;
 using SoundEffect = Microsoft.Xna.Framework.Audio.SoundEffect;
 using TweenAccesors;
 using TweenEngine;
-using Android.Database.Sqlite;
 using FarseerPhysics;
 using XNABubbleShoot;
 using GameState = XNABubbleShoot.GameState;

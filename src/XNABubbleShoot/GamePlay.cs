@@ -4,9 +4,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using TouchTestLibrary;
-using ClassLibrary1;
-using FarseerPhysics.DebugView;
 using FarseerPhysics.Dynamics;
 using FarseerPhysics;
 using FarseerPhysics.Collision.Shapes;
@@ -17,11 +14,7 @@ using TweenEngine;
 using TweenAccesors;
 using Spine;
 using SpriteReader;
-using MonoGame.Utilities;
-using Android.Media;
 using MonoGame.Framework;
-using Android.Content;
-using Microsoft.AppCenter.Analytics;
 
 namespace XNABubbleShoot
 {
@@ -35,11 +28,6 @@ namespace XNABubbleShoot
         bool displayedofferpuchase = false;
         List<Colo> ListColo = new List<Colo>();
         Colo StructColo;
-        struct Colo
-        {
-            public int ID;
-            public Color LocColor;
-        }
         #region BallCreationParameter
         /// <summary>
         /// The array sizes are fixed, so the loading code must not fill past them. For example,
@@ -265,15 +253,15 @@ namespace XNABubbleShoot
         Microsoft.Xna.Framework.Graphics.Texture2D[] TexBg = new Microsoft.Xna.Framework.Graphics.Texture2D[6];
 
         /// <summary>
-        /// Only the bottom ad slot is enabled for this screen, and taps, double taps and horizontal
-        /// drags are the gestures it listens for.
+        /// Only the bottom ad slot is enabled for this screen, and taps, double taps, free drags
+        /// (aiming) and drag completes (shooting) are the gestures it listens for.
         /// </summary>
         public GamePlay()
         {
             isTopAddAvailable = false;
             isBottomAddAvailable = true;
             isServerAddAvailable = false;
-            myGestureType = GestureType.Tap | GestureType.DoubleTap | GestureType.HorizontalDrag;
+            myGestureType = GestureType.Tap | GestureType.DoubleTap | GestureType.FreeDrag | GestureType.DragComplete;
         }
 
         /// <summary>
@@ -330,7 +318,7 @@ namespace XNABubbleShoot
             MaxUnUsed = 0; displayedofferpuchase = false;
             Colour();
             // The gesture set is assigned again on each restart, matching the constructor.
-            myGestureType = GestureType.Tap | GestureType.DoubleTap | GestureType.HorizontalDrag;
+            myGestureType = GestureType.Tap | GestureType.DoubleTap | GestureType.FreeDrag | GestureType.DragComplete;
             isGameSummaryPage = false;
             AfterLevelComplete = false;
             // The lists are cleared before the level is loaded and the bodies are built, so state
@@ -399,226 +387,11 @@ namespace XNABubbleShoot
         }
         #endregion
         #region Parameters
-        /// <summary>
-        /// Holds the per-ball state for a board cell. A _Colour of -1 marks a cell that is not
-        /// counted as a bubble.
-        /// </summary>
-        public class BallProperty
-        {
-            public Body BallBody;
-            public Body BallBodyDefense;
-
-            public int color;
-            public int _Colour;
-
-            public bool Active;
-
-            public bool isShifted;
-
-            public bool isStationaryBall;
-            public bool isMoveBall;
-
-            public int move;
-
-            public int UID;
-            public bool toDef;
-            public int indX;
-            public int indY;
-            public bool toTrigeerBlast;
-            public bool ClosestButtom;
-            public bool toDisjoining;
-            public int updateUID;
-            public bool toDJoining;
-            public float angle;
-            public Vector2 centerActive;
-            public Vector2 center;
-            public Vector2 OffSet;
-            public bool isFallingObject;
-            public bool IncludePowerFromTop;
-            public int IncValue;
-            public int ColorBX;
-
-            public bool isBonusBall;
-            public int NoOfUseOfBonusBall;
-
-            public int isVisibleOnlyForBlast;
-            public int WillExistForBlast;
-            public bool CheckMatch;
-            public int bothSide;
-
-            public int UsedForFall;
-            public bool BugActiveToFall;
-            public bool CheckForMouse;
-            public bool isInventory;
-            public bool CheckForDisjoin;
-            public Vector2 MapPositionAfterInventory;
-            public bool isUsed;
-            public bool deltaBrust;
-            public Body BallBodyOutRad;
-            public int ClosestIncrementor;
-
-            public bool UseMeAsSwap;
-            public int GermUndefendLocal;
-            public bool CheckForSameColorBall;
-
-            public bool MoveToOctopus;
-            public int BirdsInCharge;
-            public int BlastTimming;
-            public int BlastTimmingUsed;
-            public int GermDrop;
-            public bool isFreeBird;
-            public int GermHit;
-            public int BirdSpeshial;
-
-            public bool isPowerRemoved;
-            public bool MoveUpward;
-            public int MoveUid;
-            public bool SoundCheck;
-        }
-        public class Encour
-        {
-            public Vector2 pos;
-            public float Angle;
-            public int Used;
-            public bool CheckForUpWard;
-            public bool CheckForDropOut;
-            public int rowLevel;
-            public int waitMultiple;
-            public bool leftRight;
-            public int Multiples;
-        }
-        public class Spark
-        {
-            public int Ball0;
-            public int Ball1;
-            public int Ball2;
-            public int Ball3;
-            public int Ball4;
-            public int Ball5;
-
-            public int Ball0Level;
-            public int Ball1Level;
-            public int Ball2Level;
-            public int Ball3Level;
-            public int Ball4Level;
-            public int Ball5Level;
-
-
-            public Vector2 pos;
-            public float Angle;
-            public int Ball0Action;
-            public int Ball1Action;
-            public int Ball2Action;
-            public int Ball3Action;
-            public int Ball4Action;
-            public int Ball5Action;
-
-
-            public int Step;
-            public int Used;
-            public int SparkPropagate;
-        }
-        public class VirtualBall
-        {
-            public int X;
-            public int Y;
-            public float Angle;
-            public int Step;
-            public int NoOfUse; public int BirdStatus;
-            public bool UseSideSteps;
-            public Vector2 Offset;
-            public int D1;
-            public int D2;
-            public int D3;
-            public int D4;
-            public int money;
-            public bool UseD2;
-            public int ExTime;
-            public bool AssociatePower;
-            public int used;
-            public bool CheckForIn;
-            public bool CheckForInPet; public int Cleft;
-            public int PowerType;
-            public int Potion;
-            public int CountDouble;
-            public bool UseDouble;
-
-            public int timer;
-            public int Loc;
-        }
-        public class VirtualBallRotation
-        {
-            public int X;
-            public int Y;
-            public float Angle;
-            public int Step;
-            public int BallLevel;
-            public int Level;
-            public bool AssociatePower;
-        }
         public class UnUsed
         {
             public Vector2 Pos;
             public int Status;
             public Texture2D Tex;
-        }
-        public class ShootBallProperty
-        {
-            public Body BallBody;
-            public Body BallBodyOut;
-            public int color;
-
-            public bool Active;
-
-            public bool Dead;
-
-            public Vector2 centerActive;
-
-            public bool BallBelow;
-
-            public bool isShifted;
-
-            public bool isMoveBall;
-
-            public Vector2 MoveDirection;
-            public Vector2 MovingStand;
-            public Vector2 CurrentMoveDirection;
-
-            public bool PauseUpdate;
-            public bool toCheckMatching;
-            public bool isMatchingWith;
-            public bool toDestroy;
-
-            public bool toDef;
-            public float angle;
-            public int toTrigeerBlast;
-            public bool forStar;
-            public int updateUID;
-            public int move;
-
-            public bool ClosestButtom;
-            public bool isDisjoining;
-            public float ori_angle;
-
-            public int ColorBX;
-            public bool UseMeAsSwap;
-            public bool PerformMatching;
-            public bool MatchStatus;
-            public bool CheckForMatch;
-            public bool checkForDisjoin;
-            public bool isLaserStatus;
-
-            public bool touchingSide;
-            public bool MultiColorFire;
-
-            public bool useSomeOne;
-            public int PowerLevuse;
-
-            public string CheckName;
-            public bool CheckParameter;
-
-            public bool isPowerRemoved;
-
         }
         public class SwapAccesData
         {
@@ -630,127 +403,6 @@ namespace XNABubbleShoot
             public bool isSwap;
             public int CounterTime;
             public int inventory;
-        }
-        public class GoingInVisible
-        {
-            public Vector2 StandPoint;
-            public int prevInd;
-            public int NextInd;
-            public int indX;
-            public int indY;
-            public bool Pressure;
-            public bool Clench;
-        }
-        public class TypeScore
-        {
-            public int ScoreNo;
-            public Vector2 Pos;
-            public Vector2 OriPos;
-
-            public int Count;
-        }
-        /// <summary>
-        /// Holds a frame-based sprite animation. Speed is the number of update calls per frame
-        /// step, and Expired tells the owner when the animation can be removed.
-        /// </summary>
-        public class Animate
-        {
-            #region Member
-            /// <summary>
-            /// Each Animate gets its own Random. Instances created within the same clock tick can
-            /// therefore produce the same sequence.
-            /// </summary>
-            Random _random = new Random();
-            public int noOfFrame;
-            public int Rsame;
-
-            public Vector2 pos;
-            public bool Expired;
-            public float scale;
-            public float angle;
-
-            public int Speed;
-            public int tick;
-            public int CurrentFrame;
-            public Vector2 position;
-
-            public int BallLevel;
-            public int Level;
-            public int rot;
-            public bool action;
-            public int power;
-            #endregion
-            #region Logical
-            /// <summary>
-            /// Steps one frame every Speed calls. When rot is 0 it plays forward and expires on
-            /// reaching noOfFrame. For example, with noOfFrame 4 and Speed 3, the animation expires
-            /// after 12 calls. Any other rot value plays backward and expires on reaching 0.
-            /// </summary>
-            public void UpdateAdvance()
-            {
-                tick++;
-                if (tick >= Speed)
-                {
-                    if (rot == 0)
-                    {
-                        // A frame already at or past the end wraps to 0 instead of advancing, so a
-                        // reused expired animation restarts from the beginning.
-                        if (CurrentFrame >= noOfFrame)
-                        {
-                            CurrentFrame = 0;
-                        }
-                        else
-                        {
-                            CurrentFrame++;
-                            if (CurrentFrame >= noOfFrame)
-                            {
-                                Expired = true;
-                            }
-                        }
-
-                    }
-                    else
-                    {
-                        // Running in reverse from 0 jumps to the last frame, noOfFrame - 1, before
-                        // counting down.
-                        if (CurrentFrame <= 0)
-                        {
-                            CurrentFrame = noOfFrame - 1;
-                        }
-                        else
-                        {
-                            CurrentFrame--;
-                            if (CurrentFrame <= 0)
-                            {
-                                Expired = true;
-                            }
-                        }
-
-                    }
-                    // The tick is reset only after a step, so each frame lasts exactly Speed
-                    // calls.
-                    tick = 0;
-                }
-            }
-            /// <summary>
-            /// Counts frames downward only and expires at 0 or below. It steps only when tick
-            /// equals Speed exactly, so CurrentFrame must start above 0 to be drawn at all.
-            /// </summary>
-            public void Update()
-            {
-                tick++;
-                if (tick == Speed)
-                {
-                    CurrentFrame--;
-                    if (CurrentFrame <= 0)
-                    {
-                        Expired = true;
-                    }
-                    tick = 0;
-                }
-            }
-
-            #endregion
         }
         #endregion
     }

@@ -175,7 +175,7 @@ namespace XNABubbleShoot
             // Ends the batch the caller opened and starts it again with the camera view matrix, so
             // everything drawn here uses the camera transform.
             spriteBatch.End();
-            Matrix transform = screenManager._mono_camera.GetViewMatrix(Vector2.Zero);
+            Matrix transform = screenManager._mono_camera.GetViewMatrix(Microsoft.Xna.Framework.Vector2.Zero);
             spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, null, null, null, transform);
             spriteBatch.Draw(_textures[5], new Rectangle(0, 0, Device_Width, Device_Height), Color.White);
             spriteBatch.Draw(_textures[3], new Vector2(Device_Width / 2, _textures[3].Height / 2), null, Color.White, 0.0f, new Vector2(_textures[3].Width/2, _textures[3].Height/2), (0.8f),
