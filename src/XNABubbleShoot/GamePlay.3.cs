@@ -840,9 +840,9 @@ namespace XNABubbleShoot
 		private void UpdateAddOrDeleteBody()
 		{
 			// The launcher is empty only at the start of a level: two balls slide onto their stands
-			// as after a purchase of moves.
+			// as after a purchase of moves, a stand beyond the moves left staying empty.
 			for (int i = ListInventory.Count; i < 2; i++) {
-				AddInventory ();
+				AddInventory (i < MaxBall ? (int)AllCommans.BallName.BallNone : (int)AllCommans.BallName.EmptyBall);
 				InventoryUpdationNew (i, 2, i);
 			}
 			// A settled shot shows in its cell once its flying copy arrives.
