@@ -1,0 +1,78 @@
+// Stand-in for the Android device's input and UI thread: a game component the activity adds when the
+// game's view becomes its content view. Each update it runs the actions posted with RunOnUiThread,
+// feeds the left mouse button into TouchPanel as one finger, answers the dialog on screen (Y or Enter:
+// positive, N: negative) and turns Esc into Android's back key.
+using System;
+using System.Linq;
+using System.Reflection;
+using Android.App;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Input.Touch;
+
+namespace Android.App
+{
+    internal class HostInput : GameComponent
+    {
+        internal static Game Game;
+
+        static readonly MethodInfo addTouchEvent = typeof(TouchPanel).GetMethod("AddEvent", BindingFlags.NonPublic | BindingFlags.Static,
+            new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2) });
+
+        KeyboardState lastKeys;
+        MouseState lastMouse;
+        int touchId;
+
+        HostInput(Game game) : base(game) { UpdateOrder = -1; }
+
+        /// <summary>Adds the host's input to the game being created (MonoGame's current Game).</summary>
+        internal static void Attach()
+        {
+            var game = (Game)typeof(Game).GetProperty("Instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            if (game == null || game == Game)
+                return;
+            Game = game;
+            game.Components.Add(new HostInput(game));
+        }
+
+        public override void Update(GameTime gameTime)
+        {
+            while (Activity.uiQueue.TryDequeue(out var action))
+                action();
+
+            var keys = Keyboard.GetState();
+            bool Pressed(Keys key) => keys.IsKeyDown(key) && !lastKeys.IsKeyDown(key);
+            var dialog = AlertDialog.Showing;
+            if (dialog != null)
+            {
+                if (Pressed(Keys.Y) || Pressed(Keys.Enter))
+                    dialog.Answer(true);
+                else if (Pressed(Keys.N))
+                    dialog.Answer(false);
+                else if (Pressed(Keys.Escape))
+                    dialog.Cancel();
+            }
+            else if (Pressed(Keys.Escape))
+                BackKey();
+            lastKeys = keys;
+
+            var mouse = Mouse.GetState();
+            var position = new Vector2(mouse.X, mouse.Y);
+            if (mouse.LeftButton == ButtonState.Pressed && lastMouse.LeftButton == ButtonState.Released)
+                addTouchEvent.Invoke(null, new object[] { ++touchId, TouchLocationState.Pressed, position });
+            else if (mouse.LeftButton == ButtonState.Pressed && (mouse.X != lastMouse.X || mouse.Y != lastMouse.Y))
+                addTouchEvent.Invoke(null, new object[] { touchId, TouchLocationState.Moved, position });
+            else if (mouse.LeftButton == ButtonState.Released && lastMouse.LeftButton == ButtonState.Pressed)
+                addTouchEvent.Invoke(null, new object[] { touchId, TouchLocationState.Released, position });
+            lastMouse = mouse;
+        }
+
+        /// <summary>What Android's back key reaches in the game: ScreenManager.onBackKey.</summary>
+        static void BackKey()
+        {
+            var screenManager = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType("XNABubbleShoot.ScreenManager")).FirstOrDefault(t => t != null);
+            var instance = screenManager?.GetField("_instance").GetValue(null);
+            screenManager?.GetMethod("onBackKey").Invoke(instance, null);
+        }
+    }
+}
