@@ -3,14 +3,12 @@ using Android;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 
 using Microsoft.Xna.Framework;
 using XNABubbleShoot;
 using Android.Content.PM;
-using Android.Util;
 using Android.Gms.Ads.Reward;
 using Android.Gms.Ads;
 

@@ -5,7 +5,6 @@ using Android.Widget;
 using Android.Content;
 using Android.App;
 using Android.Views;
-using Android.Util;
 using Java.Lang;
 using Com.Unity3d.Ads.Android;
 

@@ -1,7 +1,6 @@
 using Android.App;
 using Android.OS;
 using Android.Content;
-using Android.Runtime;
 using Android.Content.PM;
 using MonoGame.Framework;
 using Microsoft.Xna.Framework;
