@@ -1,6 +1,6 @@
 // Stand-in for the Android device's input and UI thread: a game component the activity adds when the
 // game's view becomes its content view. Each update it runs the actions posted with RunOnUiThread,
-// feeds the left mouse button into TouchPanel as one finger, answers the dialog on screen (Y or Enter:
+// makes the game fill the screen, feeds the left mouse button into TouchPanel as one finger, answers the dialog on screen (Y or Enter:
 // positive, N: negative) and turns Esc into Android's back key.
 using System;
 using System.Linq;
@@ -32,6 +32,9 @@ namespace Android.App
             if (game == null || game == Game)
                 return;
             Game = game;
+            // The game's view fills the device's screen, as on Android: full screen takes the
+            // display's size rather than switching the display to the default back buffer's.
+            ((GraphicsDeviceManager)game.Services.GetService(typeof(IGraphicsDeviceManager))).HardwareModeSwitch = false;
             game.Components.Add(new HostInput(game));
         }
 
