@@ -1,7 +1,7 @@
-// Stand-in for the Android device's input and UI thread: a game component the activity adds when the
-// game's view becomes its content view. Each update it runs the actions posted with RunOnUiThread,
-// makes the game fill the screen, feeds the left mouse button into TouchPanel as one finger, answers the dialog on screen (Y or Enter:
-// positive, N: negative) and turns Esc into Android's back key.
+// Stand-in for the Android device's screen, input and UI thread: a game component the activity adds
+// when the game's view becomes its content view. The game fills the screen; each update runs the
+// actions posted with RunOnUiThread, feeds the left mouse button into TouchPanel as one finger,
+// answers the dialog on screen (Y or Enter: positive, N: negative) and turns Esc into the back key.
 using System;
 using System.Linq;
 using System.Reflection;
