@@ -57,7 +57,7 @@ namespace Android.App
         public bool MoveTaskToBack(bool nonRoot)
         {
             Console.WriteLine("MoveTaskToBack");
-            HostInput.Game?.Exit();
+            HostInput.Running?.Exit();
             return true;
         }
     }

@@ -14,7 +14,7 @@ namespace Android.App
 {
     internal class HostInput : GameComponent
     {
-        internal static Game Game;
+        internal static Game Running;
 
         static readonly MethodInfo addTouchEvent = typeof(TouchPanel).GetMethod("AddEvent", BindingFlags.NonPublic | BindingFlags.Static,
             new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2) });
@@ -29,9 +29,9 @@ namespace Android.App
         internal static void Attach()
         {
             var game = (Game)typeof(Game).GetProperty("Instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            if (game == null || game == Game)
+            if (game == null || game == Running)
                 return;
-            Game = game;
+            Running = game;
             // The game's view fills the device's screen, as on Android: full screen takes the
             // display's size rather than switching the display to the default back buffer's.
             ((GraphicsDeviceManager)game.Services.GetService(typeof(IGraphicsDeviceManager))).HardwareModeSwitch = false;
