@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
+using Shared;
+
+namespace XNABubbleShoot.Tests
+{
+    /// <summary>
+    /// The game, started as the Android host starts it (Activity1's lifecycle, Game.Run on a thread of
+    /// its own, in a fresh folder for its save file). Tests reach it through the activity's UI thread,
+    /// which is the game thread, as the ad and dialog callbacks do.
+    /// </summary>
+    public static class GameHost
+    {
+        static Activity1 activity;
+
+        public static ScreenManager Screens => ScreenManager._instance;
+
+        /// <summary>Starts the game once per test run and waits for the main menu.</summary>
+        public static void Start()
+        {
+            if (activity != null)
+                return;
+            Environment.CurrentDirectory = Directory.CreateTempSubdirectory("fishrescue").FullName;
+            activity = new Activity1();
+            new Thread(() =>
+            {
+                activity.PerformCreate(null);
+                activity.PerformStart();
+                activity.PerformResume();
+            }) { IsBackground = true }.Start();
+            SpinWait.SpinUntil(() => Activity1._instance != null && ScreenManager._instance != null, TimeSpan.FromSeconds(30));
+            Until(() => ScreenManager.updateableGameScreen == MainPage.Instance, 60);
+        }
+
+        /// <summary>Runs the action on the game thread, between two updates, and waits for it.</summary>
+        public static T Do<T>(Func<T> action)
+        {
+            var done = new TaskCompletionSource<T>();
+            Activity1._instance.RunOnUiThread(() =>
+            {
+                try { done.SetResult(action()); }
+                catch (Exception e) { done.SetException(e); }
+            });
+            if (!done.Task.Wait(TimeSpan.FromSeconds(30)))
+                throw new TimeoutException("The game thread did not run the action.");
+            return done.Task.Result;
+        }
+
+        public static void Do(Action action) => Do(() => { action(); return 0; });
+
+        /// <summary>Lets the game run until the condition, read on the game thread, holds.</summary>
+        public static void Until(Func<bool> condition, int seconds = 20)
+        {
+            var end = DateTime.UtcNow.AddSeconds(seconds);
+            while (!Do(condition))
+            {
+                if (DateTime.UtcNow > end)
+                    throw new TimeoutException("The game did not reach the expected state.");
+            }
+        }
+    }
+}
