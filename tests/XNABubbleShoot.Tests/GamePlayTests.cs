@@ -1,68 +1,40 @@
 using System;
 using System.Collections;
-using System.IO;
-using System.Linq;
 using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input.Touch;
-using XNABubbleShoot;
 using Xunit;
 
 namespace XNABubbleShoot.Tests
 {
     /// <summary>
-    /// One running game for the GamePlay tests, as the host starts it: Activity1._instance set,
-    /// the database created in a temporary folder, XNABubbleShoot.Start stepped with RunOneFrame
-    /// (under Xvfb) until the splash has loaded and the main menu is current.
+    /// Plays a level through GamePlay as the level page opens it, in the game the host runs
+    /// (GameHost), with touches fed to TouchPanel as the host feeds the mouse. Each level is built
+    /// from a small board of its own so that each shot is known.
     /// </summary>
-    public sealed class GamePlayFixture : IDisposable
-    {
-        public readonly Start Game;
-
-        public GamePlayFixture()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "GamePlayTests" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            Directory.SetCurrentDirectory(folder);
-            Shared.Activity1._instance = new Shared.Activity1();
-            new DBHelper.DatabaseHelperClass().CreateDatabase();
-            Game = new Start();
-            for (int i = 0; i < 3000 && ScreenManager.updateableGameScreen != MainPage.Instance; i++)
-                Game.RunOneFrame();
-        }
-
-        public void Dispose()
-        {
-            Game.Dispose();
-        }
-    }
-
-    /// <summary>
-    /// Plays a level through GamePlay as the level page opens it, with touches fed to MonoGame's
-    /// TouchPanel. The board is painted over the loaded level so that each shot is known.
-    /// </summary>
-    public class GamePlayTests : IClassFixture<GamePlayFixture>
+    public class GamePlayTests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
         static readonly MethodInfo AddTouch = typeof(TouchPanel).GetMethod("AddEvent", Any, new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2) });
-        readonly Start game;
-        GamePlay play => GamePlay.Instance;
+        static GamePlay Play => GamePlay.Instance;
+        static bool SummaryShown => ScreenManager.updateableGameScreen == GameSummary.Instance;
 
-        public GamePlayTests(GamePlayFixture fixture)
+        public GamePlayTests()
         {
-            game = fixture.Game;
+            GameHost.Start();
         }
 
-        object Field(string name) => typeof(GamePlay).GetField(name, Any).GetValue(play);
-        IList List(string name) => (IList)Field(name);
+        static object Field(string name) => typeof(GamePlay).GetField(name, Any).GetValue(Play);
+        static IList List(string name) => (IList)Field(name);
         static int Colour(object ball) => (int)ball.GetType().GetField("_Colour", Any).GetValue(ball);
-        int Cell(int index) => Colour(List("ListBall")[index]);
-        bool SummaryShown => ScreenManager.updateableGameScreen == GameSummary.Instance;
+        static int Cell(int index) => GameHost.Do(() => Colour(List("ListBall")[index]));
+        static int Menu => GameHost.Do(() => (int)Field("purchaseMenu"));
 
-        void Step(int frames)
+        /// <summary>Lets the game run about this many updates.</summary>
+        static void Step(int updates)
         {
-            for (int i = 0; i < frames; i++)
-                game.RunOneFrame();
+            for (int i = 0; i < updates; i++)
+                GameHost.Do(() => { });
         }
 
         /// <summary>
@@ -70,34 +42,40 @@ namespace XNABubbleShoot.Tests
         /// the way ReInitialize does (10 cells a row, -1 empty, 50 a fish, two empty rows below),
         /// with the given moves; once the launcher has filled, its first ball gets the colour.
         /// </summary>
-        void StartLevel(int moves, int launcher, params int[][] rows)
+        static void StartLevel(int moves, int launcher, params int[][] rows)
         {
-            GamePlay.LevelNo = 5;
-            ScreenManager._instance.setCurrentScreen(GamePlay.Instance);
-            GamePlay.virtualArray = new int[rows.Length + 2, 10];
-            for (int i = 0; i < GamePlay.virtualArray.Length; i++)
-                GamePlay.virtualArray[i / 10, i % 10] = i < rows.Length * 10 ? rows[i / 10][i % 10] : -1;
-            typeof(GamePlay).GetMethod("ClearLists", Any).Invoke(play, null);
-            typeof(GamePlay).GetMethod("LoadFarseerBody", Any).Invoke(play, null);
-            ((FarseerPhysics.Dynamics.Body)Field("Map")).Position = new Vector2(0, -0.8666f * (rows.Length + 1));
-            GamePlay.MaxBall = moves;
+            GameHost.Do(() =>
+            {
+                GamePlay.LevelNo = 5;
+                GameHost.Screens.setCurrentScreen(Play);
+                GamePlay.virtualArray = new int[rows.Length + 2, 10];
+                for (int i = 0; i < GamePlay.virtualArray.Length; i++)
+                    GamePlay.virtualArray[i / 10, i % 10] = i < rows.Length * 10 ? rows[i / 10][i % 10] : -1;
+                typeof(GamePlay).GetMethod("ClearLists", Any).Invoke(Play, null);
+                typeof(GamePlay).GetMethod("LoadFarseerBody", Any).Invoke(Play, null);
+                ((FarseerPhysics.Dynamics.Body)Field("Map")).Position = new Vector2(0, -0.8666f * (rows.Length + 1));
+                GamePlay.MaxBall = moves;
+            });
             Step(45);
-            IList launcherBalls = List("ListInventory");
-            object first = launcherBalls[0];
-            first.GetType().GetField("_Colour", Any).SetValue(first, launcher);
-            launcherBalls[0] = first;
+            GameHost.Do(() =>
+            {
+                IList launcherBalls = List("ListInventory");
+                object first = launcherBalls[0];
+                first.GetType().GetField("_Colour", Any).SetValue(first, launcher);
+                launcherBalls[0] = first;
+            });
         }
 
-        void Touch(TouchLocationState state, Vector2 screen)
+        static void Touch(TouchLocationState state, Vector2 screen)
         {
-            AddTouch.Invoke(null, new object[] { 1, state, screen });
+            GameHost.Do(() => AddTouch.Invoke(null, new object[] { 1, state, screen }));
             Step(1);
         }
 
         /// <summary>Drags up from the launcher towards the angle (degrees, -90 straight up) and lets go.</summary>
-        void Shoot(float degrees)
+        static void Shoot(float degrees)
         {
-            Vector2 launcher = ScreenManager._instance._GameCamera.ConvertWorldToScreen(new Vector2(0, 5.5f));
+            Vector2 launcher = GameHost.Do(() => GameHost.Screens._GameCamera.ConvertWorldToScreen(new Vector2(0, 5.5f)));
             Vector2 way = new Vector2((float)Math.Cos(MathHelper.ToRadians(degrees)), (float)Math.Sin(MathHelper.ToRadians(degrees)));
             Touch(TouchLocationState.Pressed, launcher + way * 60);
             Touch(TouchLocationState.Moved, launcher + way * 150);
@@ -105,9 +83,9 @@ namespace XNABubbleShoot.Tests
             Touch(TouchLocationState.Released, launcher + way * 200);
         }
 
-        void Tap(Vector2 world)
+        static void Tap(Vector2 world)
         {
-            Vector2 screen = ScreenManager._instance._GameCamera.ConvertWorldToScreen(world);
+            Vector2 screen = GameHost.Do(() => GameHost.Screens._GameCamera.ConvertWorldToScreen(world));
             Touch(TouchLocationState.Pressed, screen);
             Touch(TouchLocationState.Released, screen);
         }
@@ -139,11 +117,10 @@ namespace XNABubbleShoot.Tests
             Step(40);
             Assert.Equal(-1, Cell(15));
             Assert.Equal(-1, Cell(16));
-            Assert.Equal(2, List("ListDisjoint").Count);
+            Assert.Equal(2, GameHost.Do(() => List("ListDisjoint").Count));
             float popped = GamePlay.LevelScore;
 
-            Step(200);
-            Assert.Empty(List("ListDisjoint"));
+            GameHost.Until(() => List("ListDisjoint").Count == 0 && List("ListScore").Count == 0);
             Assert.True(GamePlay.LevelScore > popped);
         }
 
@@ -156,10 +133,8 @@ namespace XNABubbleShoot.Tests
             int coins = ScreenManager.CoinForPurchase;
 
             Shoot(-92);
-            for (int i = 0; i < 1200 && !SummaryShown; i++)
-                Step(1);
+            GameHost.Until(() => SummaryShown, 60);
 
-            Assert.True(SummaryShown);
             Assert.True(GameSummary.isLevelComplete);
             Assert.True(GameSummary.GotStar >= 0.5f);
             Assert.Equal(coins + GameSummary.rewardedCoin, ScreenManager.CoinForPurchase);
@@ -176,22 +151,22 @@ namespace XNABubbleShoot.Tests
                 new[] { -1, -1, -1, -1, 2, 50, -1, -1, -1, -1 });
 
             Shoot(-60);
-            for (int i = 0; i < 300 && (int)Field("purchaseMenu") == -1; i++)
-                Step(1);
-            Assert.Equal(5, (int)Field("purchaseMenu"));
+            GameHost.Until(() => (int)Field("purchaseMenu") != -1);
+            Assert.Equal(5, Menu);
 
             // The offer's close button, then the video offer's left button, when one is shown.
-            for (int i = 0; i < 600 && !SummaryShown; i++)
+            var end = DateTime.UtcNow.AddSeconds(30);
+            while (!GameHost.Do(() => SummaryShown) && DateTime.UtcNow < end)
             {
-                if ((int)Field("purchaseMenu") == 5)
+                if (Menu == 5)
                     Tap(new Vector2(5.2f, -3f));
-                else if ((int)Field("purchaseMenu") == 6)
+                else if (Menu == 6)
                     Tap(new Vector2(-2.5f, 0.5f));
                 else
                     Step(1);
             }
 
-            Assert.True(SummaryShown);
+            Assert.True(GameHost.Do(() => SummaryShown));
             Assert.False(GameSummary.isLevelComplete);
         }
 
@@ -199,12 +174,15 @@ namespace XNABubbleShoot.Tests
         public void ABoosterBoughtWithCoinsIsCreditedAndUsed()
         {
             StartLevel(20, 1, new[] { 1, 1, 1, 1, 0, 0, 1, 1, 1, 1 });
-            ScreenManager.CoinForPurchase = 100;
-            GamePlay.PowerCount[3] = 0;
+            GameHost.Do(() =>
+            {
+                ScreenManager.CoinForPurchase = 100;
+                GamePlay.PowerCount[3] = 0;
+            });
             Vector2 bombSlot = new Vector2(-4.7f + 2f + 1.3f * 3, 7.9f);
 
             Tap(bombSlot);
-            Assert.Equal(3, (int)Field("purchaseMenu"));
+            Assert.Equal(3, Menu);
             Tap(new Vector2(2.4f, -1.6f));
             Step(40);
             Assert.Equal(50, ScreenManager.CoinForPurchase);
@@ -212,7 +190,7 @@ namespace XNABubbleShoot.Tests
 
             Tap(bombSlot);
             Step(40);
-            Assert.Equal(39, Colour(List("ListInventory")[0]));
+            Assert.Equal(39, GameHost.Do(() => Colour(List("ListInventory")[0])));
             Assert.Equal(0, GamePlay.PowerCount[3]);
 
             Shoot(-92);
