@@ -38,14 +38,16 @@ namespace XNABubbleShoot.Tests
         }
 
         /// <summary>
-        /// Opens level 5 (no tutorial) as LevelPage does, then builds the given board in its place
-        /// the way ReInitialize does (10 cells a row, -1 empty, 50 a fish, two empty rows below),
-        /// with the given moves; once the launcher has filled, its first ball gets the colour.
+        /// Opens level 5 (no tutorial) from the level page, as a player does, then builds the given
+        /// board in its place the way ReInitialize does (10 cells a row, -1 empty, 50 a fish, two
+        /// empty rows below), with the given moves; once the launcher has filled, its first ball
+        /// gets the colour.
         /// </summary>
         static void StartLevel(int moves, int launcher, params int[][] rows)
         {
             GameHost.Do(() =>
             {
+                GameHost.Screens.setCurrentScreen(LevelPage.Instance);
                 GamePlay.LevelNo = 5;
                 GameHost.Screens.setCurrentScreen(Play);
                 GamePlay.virtualArray = new int[rows.Length + 2, 10];
