@@ -10,6 +10,7 @@ namespace FarseerPhysics.Dynamics
     public class World
     {
         const int VelocityIterations = 8;
+        const int SubSteps = 10;
         /// <summary>Approach speeds below this do not bounce, so resting bodies settle.</summary>
         const float RestitutionThreshold = 1f;
         const float LinearSlop = 0.005f;
@@ -42,7 +43,19 @@ namespace FarseerPhysics.Dynamics
             _touching.Clear();
         }
 
+        /// <summary>
+        /// Advances the world in sub-steps short enough that a fast body (the shot moves half a unit
+        /// a frame) meets what it hits near its surface, as Farseer's continuous collision does.
+        /// </summary>
         public void Step(float dt)
+        {
+            for (int i = 0; i < SubSteps; i++)
+            {
+                StepOnce(dt / SubSteps);
+            }
+        }
+
+        void StepOnce(float dt)
         {
             Body[] bodies = _bodies.ToArray();
             List<Contact> contacts = FindContacts(bodies);
