@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using Android.App;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 
@@ -32,9 +33,11 @@ namespace Android.App
             if (game == null || game == Running)
                 return;
             Running = game;
-            // The game's view fills the device's screen, as on Android: full screen takes the
-            // display's size rather than switching the display to the default back buffer's.
-            ((GraphicsDeviceManager)game.Services.GetService(typeof(IGraphicsDeviceManager))).HardwareModeSwitch = false;
+            // The game's view fills the device's screen, as on Android: the back buffer takes the
+            // display's size from the start, not MonoGame's default.
+            var graphics = (GraphicsDeviceManager)game.Services.GetService(typeof(IGraphicsDeviceManager));
+            graphics.PreferredBackBufferWidth = GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width;
+            graphics.PreferredBackBufferHeight = GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height;
             game.Components.Add(new HostInput(game));
         }
 
