@@ -66,10 +66,14 @@ namespace Android.App
             var position = new Vector2(mouse.X, mouse.Y);
             if (mouse.LeftButton == ButtonState.Pressed && lastMouse.LeftButton == ButtonState.Released)
                 addTouchEvent.Invoke(null, new object[] { ++touchId, TouchLocationState.Pressed, position });
-            else if (mouse.LeftButton == ButtonState.Pressed && (mouse.X != lastMouse.X || mouse.Y != lastMouse.Y))
-                addTouchEvent.Invoke(null, new object[] { touchId, TouchLocationState.Moved, position });
-            else if (mouse.LeftButton == ButtonState.Released && lastMouse.LeftButton == ButtonState.Pressed)
-                addTouchEvent.Invoke(null, new object[] { touchId, TouchLocationState.Released, position });
+            else if (lastMouse.LeftButton == ButtonState.Pressed)
+            {
+                // The finger moves to where it is lifted, however few updates the drag took.
+                if (mouse.X != lastMouse.X || mouse.Y != lastMouse.Y)
+                    addTouchEvent.Invoke(null, new object[] { touchId, TouchLocationState.Moved, position });
+                if (mouse.LeftButton == ButtonState.Released)
+                    addTouchEvent.Invoke(null, new object[] { touchId, TouchLocationState.Released, position });
+            }
             lastMouse = mouse;
         }
 
