@@ -13,16 +13,14 @@ using Xunit;
 namespace XNABubbleShoot.Tests
 {
     /// <summary>
-    /// AdRequest against the game server stand-in (stubs/GameServer), which each test feeds its own
-    /// data. The ScreenManager constructor makes the game's first request, as in the game.
+    /// AdRequest of the running game (GameHost) against the game server stand-in
+    /// (stubs/GameServer), which each test feeds its own data.
     /// </summary>
     public class AdRequestTests : IClassFixture<AdRequestTests.GameServerProcess>
     {
         /// <summary>
         /// The stand-in on a free port, set as the web proxy as the game run's http_proxy does (.NET
-        /// reads http_proxy once per process, so the tests set the default proxy instead). The
-        /// ScreenManager constructor also needs the activity and the save file, which DBHelper keeps
-        /// in the current folder here.
+        /// reads http_proxy once per process, so the tests set the default proxy instead).
         /// </summary>
         public class GameServerProcess : IDisposable
         {
@@ -48,10 +46,6 @@ namespace XNABubbleShoot.Tests
                 process.BeginOutputReadLine();
                 WaitForLine("listening");
                 WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
-
-                Environment.CurrentDirectory = folder;
-                new DBHelper.DatabaseHelperClass().CreateDatabase();
-                Activity1._instance ??= new Activity1();
             }
 
             /// <summary>Drops the server's console lines so far, so WaitForLine sees only later ones.</summary>
@@ -86,6 +80,7 @@ namespace XNABubbleShoot.Tests
         public AdRequestTests(GameServerProcess server)
         {
             this.server = server;
+            GameHost.Start();
         }
 
         static bool WaitUntil(Func<bool> condition)
@@ -95,82 +90,65 @@ namespace XNABubbleShoot.Tests
             return condition();
         }
 
+        /// <summary>The game's next request, as its timer makes it, against the given server data.</summary>
+        void Request(string data, bool versionChecked)
+        {
+            File.WriteAllText(server.DataFile, data);
+            AdRequest.CheckForVersion = versionChecked;
+            server.ForgetLines();
+            GameHost.Screens._bannerAd.RequestAd();
+        }
+
         [Fact]
         public void VersionReplySetsServerTimeAdPriorityAndRefreshPeriod()
         {
-            File.WriteAllText(server.DataFile, "version 3\npriority 2\nrefresh 30\n");
-            AdRequest.CheckForVersion = false;
             MainPage.ServerTime = default;
             AdManager.adPriority = AdManager.AdPriority.Google;
-            using (Game game = new Game())
-            {
-                ScreenManager screenManager = new ScreenManager(game);
+            Request("version 3\npriority 2\nrefresh 30\n", false);
 
-                Assert.True(WaitUntil(() => AdRequest.CheckForVersion));
-                Assert.Equal(DateTime.Today, MainPage.ServerTime);
-                Assert.Equal(AdManager.AdPriority.Unity, AdManager.adPriority);
-                Assert.Equal(30, screenManager.banner_ad_refresh_count);
-                Assert.False(ScreenManager.isNewVersionAvailable);
-            }
+            Assert.True(WaitUntil(() => AdRequest.CheckForVersion));
+            Assert.Equal(DateTime.Today, MainPage.ServerTime);
+            Assert.Equal(AdManager.AdPriority.Unity, AdManager.adPriority);
+            Assert.Equal(30, GameHost.Screens.banner_ad_refresh_count);
+            Assert.False(ScreenManager.isNewVersionAvailable);
         }
 
         [Fact]
         public void NewerVersionSetsIsNewVersionAvailable()
         {
-            File.WriteAllText(server.DataFile, "version 4\npriority 1\nrefresh 30\n");
-            AdRequest.CheckForVersion = false;
-            using (Game game = new Game())
-            {
-                new ScreenManager(game);
+            Request("version 4\npriority 1\nrefresh 600\n", false);
 
-                Assert.True(WaitUntil(() => AdRequest.CheckForVersion));
-                Assert.True(ScreenManager.isNewVersionAvailable);
-            }
+            Assert.True(WaitUntil(() => AdRequest.CheckForVersion));
+            Assert.True(ScreenManager.isNewVersionAvailable);
+            ScreenManager.isNewVersionAvailable = false;
         }
 
         [Fact]
         public void AdsReplyYieldsClickAddressAndImage()
         {
-            File.WriteAllText(server.DataFile, "ad ad1.png https://www.games-portal.example/games/1\n");
-            AdRequest.CheckForVersion = true;
-            using (Game game = new Game())
-            {
-                // The image is made on the game thread, so the device comes first and the game
-                // loop runs until the image is there.
-                ((IGraphicsDeviceManager)new GraphicsDeviceManager(game)).CreateDevice();
-                ScreenManager screenManager = new ScreenManager(game);
-                GamePlay.Instance.screenManager = screenManager;
-                Task.Run(() =>
-                {
-                    WaitUntil(() => screenManager._bannerAd.Adimage != screenManager.blank);
-                    game.Exit();
-                });
-                game.Run();
+            AdRequest bannerAd = GameHost.Screens._bannerAd;
+            Request("ad ad1.png https://www.games-portal.example/games/1\n", true);
 
-                Assert.Equal("https://www.games-portal.example/games/1", screenManager._bannerAd.CLickURL);
-                Assert.Equal(480, screenManager._bannerAd.Adimage?.Width);
-            }
+            // The image is made on the game thread once the web client has it.
+            Assert.True(WaitUntil(() => bannerAd.Adimage != GameHost.Screens.blank));
+            Assert.Equal("https://www.games-portal.example/games/1", bannerAd.CLickURL);
+            Assert.Equal(480, bannerAd.Adimage.Width);
         }
 
         [Fact]
         public void MalformedVersionReplyChangesNothing()
         {
-            File.WriteAllText(server.DataFile, "version x\npriority 2\nrefresh 30\n");
-            AdRequest.CheckForVersion = false;
             MainPage.ServerTime = default;
             AdManager.adPriority = AdManager.AdPriority.Google;
-            server.ForgetLines();
-            using (Game game = new Game())
-            {
-                ScreenManager screenManager = new ScreenManager(game);
-                server.WaitForLine("CheckNewVersionAndroid.aspx");
-                Thread.Sleep(500);
+            int refresh = GameHost.Screens.banner_ad_refresh_count;
+            Request("version x\npriority 2\nrefresh 30\n", false);
+            server.WaitForLine("CheckNewVersionAndroid.aspx");
+            Thread.Sleep(500);
 
-                Assert.False(AdRequest.CheckForVersion);
-                Assert.Equal(default, MainPage.ServerTime);
-                Assert.Equal(AdManager.AdPriority.Google, AdManager.adPriority);
-                Assert.Equal(600, screenManager.banner_ad_refresh_count);
-            }
+            Assert.False(AdRequest.CheckForVersion);
+            Assert.Equal(default, MainPage.ServerTime);
+            Assert.Equal(AdManager.AdPriority.Google, AdManager.adPriority);
+            Assert.Equal(refresh, GameHost.Screens.banner_ad_refresh_count);
         }
     }
 }

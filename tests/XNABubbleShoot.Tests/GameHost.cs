@@ -1,7 +1,10 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input.Touch;
 using Shared;
 
 namespace XNABubbleShoot.Tests
@@ -14,6 +17,8 @@ namespace XNABubbleShoot.Tests
     public static class GameHost
     {
         static Activity1 activity;
+        static readonly MethodInfo addTouch = typeof(TouchPanel).GetMethod("AddEvent", BindingFlags.NonPublic | BindingFlags.Static,
+            new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2) });
 
         public static ScreenManager Screens => ScreenManager._instance;
 
@@ -59,6 +64,26 @@ namespace XNABubbleShoot.Tests
                 if (DateTime.UtcNow > end)
                     throw new TimeoutException("The game did not reach the expected state.");
             }
+        }
+    
+        /// <summary>Lets the game run about this many updates.</summary>
+        public static void Step(int updates)
+        {
+            for (int i = 0; i < updates; i++)
+                Do(() => { });
+        }
+
+        /// <summary>A finger on the screen, as the host feeds the mouse, then one update.</summary>
+        public static void Touch(TouchLocationState state, Vector2 screen)
+        {
+            Do(() => addTouch.Invoke(null, new object[] { 1, state, screen }));
+            Step(1);
+        }
+
+        public static void Tap(Vector2 screen)
+        {
+            Touch(TouchLocationState.Pressed, screen);
+            Touch(TouchLocationState.Released, screen);
         }
     }
 }

@@ -15,7 +15,6 @@ namespace XNABubbleShoot.Tests
     public class GamePlayTests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-        static readonly MethodInfo AddTouch = typeof(TouchPanel).GetMethod("AddEvent", Any, new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2) });
         static GamePlay Play => GamePlay.Instance;
         static bool SummaryShown => ScreenManager.updateableGameScreen == GameSummary.Instance;
 
@@ -29,13 +28,6 @@ namespace XNABubbleShoot.Tests
         static int Colour(object ball) => (int)ball.GetType().GetField("_Colour", Any).GetValue(ball);
         static int Cell(int index) => GameHost.Do(() => Colour(List("ListBall")[index]));
         static int Menu => GameHost.Do(() => (int)Field("purchaseMenu"));
-
-        /// <summary>Lets the game run about this many updates.</summary>
-        static void Step(int updates)
-        {
-            for (int i = 0; i < updates; i++)
-                GameHost.Do(() => { });
-        }
 
         /// <summary>
         /// Opens level 5 (no tutorial) from the level page, as a player does, then builds the given
@@ -58,7 +50,7 @@ namespace XNABubbleShoot.Tests
                 ((FarseerPhysics.Dynamics.Body)Field("Map")).Position = new Vector2(0, -0.8666f * (rows.Length + 1));
                 GamePlay.MaxBall = moves;
             });
-            Step(45);
+            GameHost.Step(45);
             GameHost.Do(() =>
             {
                 IList launcherBalls = List("ListInventory");
@@ -68,29 +60,18 @@ namespace XNABubbleShoot.Tests
             });
         }
 
-        static void Touch(TouchLocationState state, Vector2 screen)
-        {
-            GameHost.Do(() => AddTouch.Invoke(null, new object[] { 1, state, screen }));
-            Step(1);
-        }
-
         /// <summary>Drags up from the launcher towards the angle (degrees, -90 straight up) and lets go.</summary>
         static void Shoot(float degrees)
         {
             Vector2 launcher = GameHost.Do(() => GameHost.Screens._GameCamera.ConvertWorldToScreen(new Vector2(0, 5.5f)));
             Vector2 way = new Vector2((float)Math.Cos(MathHelper.ToRadians(degrees)), (float)Math.Sin(MathHelper.ToRadians(degrees)));
-            Touch(TouchLocationState.Pressed, launcher + way * 60);
-            Touch(TouchLocationState.Moved, launcher + way * 150);
-            Touch(TouchLocationState.Moved, launcher + way * 200);
-            Touch(TouchLocationState.Released, launcher + way * 200);
+            GameHost.Touch(TouchLocationState.Pressed, launcher + way * 60);
+            GameHost.Touch(TouchLocationState.Moved, launcher + way * 150);
+            GameHost.Touch(TouchLocationState.Moved, launcher + way * 200);
+            GameHost.Touch(TouchLocationState.Released, launcher + way * 200);
         }
 
-        static void Tap(Vector2 world)
-        {
-            Vector2 screen = GameHost.Do(() => GameHost.Screens._GameCamera.ConvertWorldToScreen(world));
-            Touch(TouchLocationState.Pressed, screen);
-            Touch(TouchLocationState.Released, screen);
-        }
+        static void Tap(Vector2 world) => GameHost.Tap(GameHost.Do(() => GameHost.Screens._GameCamera.ConvertWorldToScreen(world)));
 
         [Fact]
         public void AShotThatMakesThreeOfAColourPopsThemAndScores()
@@ -98,7 +79,7 @@ namespace XNABubbleShoot.Tests
             StartLevel(20, 0, new[] { 1, 1, 1, 1, 0, 0, 1, 1, 1, 1 });
 
             Shoot(-92);
-            Step(60);
+            GameHost.Step(60);
 
             Assert.Equal(-1, Cell(4));
             Assert.Equal(-1, Cell(5));
@@ -116,7 +97,7 @@ namespace XNABubbleShoot.Tests
                 new[] { -1, -1, -1, -1, -1, 0, -1, -1, -1, -1 });
 
             Shoot(-92);
-            Step(40);
+            GameHost.Step(40);
             Assert.Equal(-1, Cell(15));
             Assert.Equal(-1, Cell(16));
             Assert.Equal(2, GameHost.Do(() => List("ListDisjoint").Count));
@@ -165,7 +146,7 @@ namespace XNABubbleShoot.Tests
                 else if (Menu == 6)
                     Tap(new Vector2(-2.5f, 0.5f));
                 else
-                    Step(1);
+                    GameHost.Step(1);
             }
 
             Assert.True(GameHost.Do(() => SummaryShown));
@@ -186,17 +167,17 @@ namespace XNABubbleShoot.Tests
             Tap(bombSlot);
             Assert.Equal(3, Menu);
             Tap(new Vector2(2.4f, -1.6f));
-            Step(40);
+            GameHost.Step(40);
             Assert.Equal(50, ScreenManager.CoinForPurchase);
             Assert.Equal(1, GamePlay.PowerCount[3]);
 
             Tap(bombSlot);
-            Step(40);
+            GameHost.Step(40);
             Assert.Equal(39, GameHost.Do(() => Colour(List("ListInventory")[0])));
             Assert.Equal(0, GamePlay.PowerCount[3]);
 
             Shoot(-92);
-            Step(30);
+            GameHost.Step(30);
             Assert.Equal(-1, Cell(4));
             Assert.Equal(-1, Cell(5));
             Assert.Equal(-1, Cell(6));
