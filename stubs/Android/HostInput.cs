@@ -3,6 +3,7 @@
 // actions posted with RunOnUiThread, feeds the left mouse button into TouchPanel as one finger,
 // answers the dialog on screen (Y or Enter: positive, N: negative) and turns Esc into the back key.
 using System;
+using System.Collections.Concurrent;
 using System.Linq;
 using System.Reflection;
 using Android.App;
@@ -20,11 +21,16 @@ namespace Android.App
         static readonly MethodInfo addTouchEvent = typeof(TouchPanel).GetMethod("AddEvent", BindingFlags.NonPublic | BindingFlags.Static,
             new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2) });
 
-        KeyboardState lastKeys;
+        // Keys pressed since the last update: a press and its release may both fall between two.
+        readonly ConcurrentQueue<Keys> pressed = new ConcurrentQueue<Keys>();
         MouseState lastMouse;
         int touchId;
 
-        HostInput(Game game) : base(game) { UpdateOrder = -1; }
+        HostInput(Game game) : base(game)
+        {
+            UpdateOrder = -1;
+            game.Window.KeyDown += (sender, e) => pressed.Enqueue(e.Key);
+        }
 
         /// <summary>Adds the host's input to the game being created (MonoGame's current Game).</summary>
         internal static void Attach()
@@ -46,21 +52,21 @@ namespace Android.App
             while (Activity.uiQueue.TryDequeue(out var action))
                 action();
 
-            var keys = Keyboard.GetState();
-            bool Pressed(Keys key) => keys.IsKeyDown(key) && !lastKeys.IsKeyDown(key);
-            var dialog = AlertDialog.Showing;
-            if (dialog != null)
+            while (pressed.TryDequeue(out var key))
             {
-                if (Pressed(Keys.Y) || Pressed(Keys.Enter))
-                    dialog.Answer(true);
-                else if (Pressed(Keys.N))
-                    dialog.Answer(false);
-                else if (Pressed(Keys.Escape))
-                    dialog.Cancel();
+                var dialog = AlertDialog.Showing;
+                if (dialog != null)
+                {
+                    if (key == Keys.Y || key == Keys.Enter)
+                        dialog.Answer(true);
+                    else if (key == Keys.N)
+                        dialog.Answer(false);
+                    else if (key == Keys.Escape)
+                        dialog.Cancel();
+                }
+                else if (key == Keys.Escape)
+                    BackKey();
             }
-            else if (Pressed(Keys.Escape))
-                BackKey();
-            lastKeys = keys;
 
             var mouse = Mouse.GetState();
             var position = new Vector2(mouse.X, mouse.Y);
