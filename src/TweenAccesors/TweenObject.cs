@@ -13,8 +13,11 @@ namespace TweenAccesors
         public Vector2 Scale;
         /// <summary>In degrees; the screens turn it into radians when they draw.</summary>
         public float Rotation;
-        /// <summary>Handed back to ease() when a tween of this object starts.</summary>
-        public TweenEquation Equation;
+        /// <summary>
+        /// Handed back to ease() when a tween of this object starts; linear until a caller picks
+        /// another (the black hole's tween, for one, never does).
+        /// </summary>
+        public TweenEquation Equation = TweenEquations.easeNone;
         /// <summary>Given to setCallback; the screens read and reset isFinished by hand.</summary>
         public TweenComplete complete = new TweenComplete();
     }
