@@ -35,6 +35,7 @@ namespace XNABubbleShoot
             { 137, 5 }, { 137, 36 }, { 137, 46 }, { 237, 95 }, { 263, 66 }
         };
 
+        // The codes in Kinds that open a colour band.
         static readonly int[] Bands = { 30, 40, 60, 70, 76, 82, 90 };
 
         /// <summary>
@@ -58,17 +59,18 @@ namespace XNABubbleShoot
             "xxxxxxxxxxx" + "x.x.x.x.x.x" + "xxxxxxxxxxx" + "x.x.x.x.x.x" + "xxxxxxxxxxx" + "x.x.x.x.x.x" + "xxxxxxxxxxx" + "x.x.x.x.x.x";
 
         /// <summary>
-        /// Builds the layout switch case n loads, for the stage ArrangeLevel gives it: ball rows,
-        /// then the settings row copyLevel reads. Rows, colours, fish, how deep the fish sit and
-        /// the number of special cells grow with the stage. The fish are the level's goal and the
-        /// layout is in pet mode, so they hold the balls around them until freed.
+        /// Builds the layout switch case n loads, for the stage that loads it (odd stage s loads
+        /// case s / 2 + 1, even stage s case 1000 + s / 2): ball rows, then the settings row
+        /// copyLevel reads. Rows, colours, fish, how deep the fish sit and the number of special
+        /// cells grow with the stage. The fish are the level's goal and the layout is in pet mode,
+        /// so they hold the balls around them until freed.
         /// </summary>
         static int[,] Layout(int n)
         {
             int s = n < 1000 ? 2 * n - 1 : 2 * (n - 1000), seed = s;
             int rows = Math.Min(8, 4 + s / 40), cols = s > 20 && s % 3 == 0 ? 11 : 10;
             int colours = s < 10 ? 3 : s < 60 ? 4 : 5, shape = s % 8 * 88;
-            int fish = 1 + Math.Min(3, s / 60), depth = Math.Min(4, (s + 17) / 20), shots = 12;
+            int fish = 1 + Math.Min(3, s / 60), depth = Math.Min(3, (s + 17) / 20), shots = 15;
             // The same stage always draws the same numbers, so a layout never changes.
             Func<int, int> next = max => ((seed = seed * 1103515245 + 12345) >> 16 & 0x7fff) % max;
             int[,] stage = new int[rows + 1, cols];
@@ -77,8 +79,8 @@ namespace XNABubbleShoot
                 for (int c = 0; c < cols; c++)
                     stage[r, c] = Shapes[shape + r * 11 + c] == '.' ? -1 : next(colours);
             }
-            // Each fish sits in its own column, away from the walls, depth rows above the lowest
-            // cell there, give or take one, and adds the shots that reaching it takes.
+            // Each fish sits in its own column, away from the walls, depth rows (every second fish
+            // one less) above the lowest cell there, and adds the shots that reaching it takes.
             List<int> fishCells = new List<int>();
             for (int f = 0; f < fish; f++)
             {
@@ -91,8 +93,9 @@ namespace XNABubbleShoot
                 fishCells.Add(r * cols + c);
                 shots += 4 + 2 * (rows - 1 - r);
             }
-            // Special cells, on colour cells clear of the fish: every kind this stage brings in, then
-            // kinds brought in earlier.
+            // Special cells, on colour cells clear of the fish, and the ones that stay until they fall
+            // (octopus, gear, black hole, germ) in the upper half: every kind this stage brings in,
+            // then kinds brought in earlier.
             int first = 0, known = 0;
             while (known < Kinds.GetLength(0) && Kinds[known, 0] <= s)
             {
@@ -102,14 +105,13 @@ namespace XNABubbleShoot
             }
             for (int i = 0; known > 0 && i < Math.Max(known - first, Math.Min(10, 2 + s / 40)); i++)
             {
-                int r, c;
+                int code = Kinds[first + i < known ? first + i : next(known), 1], r, c;
                 do
                 {
-                    r = next(rows);
+                    r = next(code >= 25 && code <= 28 ? rows / 2 : rows);
                     c = next(cols);
                 }
                 while (stage[r, c] < 0 || stage[r, c] > 4 || fishCells.Any(f => Math.Abs(f / cols - r) < 2 && Math.Abs(f % cols - c) < 2));
-                int code = Kinds[first + i < known ? first + i : next(known), 1];
                 stage[r, c] = Array.IndexOf(Bands, code) >= 0 ? code + stage[r, c] : code;
             }
             int bubbles = stage.Cast<int>().Take(rows * cols).Count(v => v != -1);
