@@ -5,8 +5,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using System.Threading.Tasks;
-using Microsoft.Xna.Framework;
 using Shared;
 using Xunit;
 
