@@ -268,7 +268,7 @@ namespace XNABubbleShoot
                         if (BubblePopped.Y < 70)
                         {
                             spriteBatch.Draw(TexBall[17], LPos, null, Color.White, LRot, Vector2(TexBall[17].Height / 2, TexBall[17].Height), LScale , SpriteEffects.None, 1);
-                            spriteBatch.Draw(TexBall[14], LPos, Rectangle(0, TexBall[14].Height-(int)(TexBall[14].Height * (BubblePopped.Y/70)), TexBall[14].Width,(int)(TexBall[14].Height * (BubblePopped.Y/70))), Color.White, LRot, Vector2(TexBall[14].Height / 2, TexBall[14].Height*(BubblePopped.Y/70)), LScale, SpriteEffects.None, 1);
+                            spriteBatch.Draw(TexBall[14], LPos, Rectangle(0, TexBall[14].Height-(int)(TexBall[14].Height * (BubblePopped.Y/70f)), TexBall[14].Width,(int)(TexBall[14].Height * (BubblePopped.Y/70f))), Color.White, LRot, Vector2(TexBall[14].Height / 2, TexBall[14].Height*(BubblePopped.Y/70f)), LScale, SpriteEffects.None, 1);
                         }
                         else
                         {
