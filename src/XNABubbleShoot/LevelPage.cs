@@ -191,10 +191,10 @@ namespace XNABubbleShoot
 
             spriteBatch.Draw(_textures[9], new Vector2(200, 763), null, Color.White, MathHelper.ToRadians(12),
                                       new Vector2((_textures[9].Width / 2), (_textures[9].Height / 2)), 0.27f, SpriteEffects.None, 0.0f);        // Star Icon
-            // Page 18 is shown as out of 48 stars instead of 72. 72 is 24 levels times 3 stars,
-            // and 48 is 16 levels times 3, which matches the 400-level cap: 17 * 24 = 408, and the
-            // 18th block would start at 409.
-            if (currentPage == 18)
+            // The last page (17) is shown as out of 48 stars instead of 72. 72 is 24 levels times
+            // 3 stars, and 48 is 16 levels times 3, which matches the 400-level cap: page 17 holds
+            // levels 385 to 400.
+            if (currentPage == noOfPages)
             {
                 // The leading spaces leave room for the star icon drawn at the left of the text.
                 spriteBatch.DrawString(GameScreen.gameFont, "         " + star_per_chapter + " / 48", new Vector2((Device_Width - 0.5f * GameScreen.gameFont.MeasureString("         " + star_per_chapter + " / 48").X) / 2, 745), Color.White, 0.0f, new Vector2(0, 0), 0.5f,
