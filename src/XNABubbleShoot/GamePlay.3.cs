@@ -1027,7 +1027,7 @@ namespace XNABubbleShoot
 				} else
 					ListScore [i] = LScore;
 			}
-			GoScore = Math.Min (LevelScore, GoScore + Math.Max (10, (LevelScore - GoScore) / 10));
+			GoScore = Math.Min (LevelScore, GoScore + Math.Max (10, (int)((LevelScore - GoScore) / 10)));
 			for (int i = 0; i < ListEncourage.Count; i++) {
 				Encour LEncour = ListEncourage [i];
 				LEncour.EnColor -= 0.03f;
