@@ -1,5 +1,6 @@
 // Stand-in for Android's Android.Views and Android.Widget types the game uses: the window's
-// system-UI flags and the layout that holds the ad banner. They keep the values they are given.
+// system-UI flags and the layout that holds the ad banner. They keep the values they are given;
+// the banner's layout prints when it is shown or hidden.
 using System;
 using Android.Content;
 
@@ -58,6 +59,21 @@ namespace Android.Widget
     public class LinearLayout : ViewGroup
     {
         public LinearLayout(Context context) { }
+
+        ViewStates visibility;
+
+        // The game's one LinearLayout holds the ad banner, so a change in its visibility is the
+        // banner shown or hidden, printed as the other ads print.
+        public new ViewStates Visibility
+        {
+            get => visibility;
+            set
+            {
+                if (value != visibility)
+                    Console.WriteLine((value == ViewStates.Visible ? "Ad shown" : "Ad hidden") + ": banner");
+                visibility = value;
+            }
+        }
 
         public GravityFlags HorizontalGravity { get; private set; }
         public GravityFlags VerticalGravity { get; private set; }
