@@ -29,7 +29,7 @@ namespace XNABubbleShoot
         public static int[] settingArray = new int[4];
         static readonly int[] SettingOfInfo = { 0, 1, -1, 2, 3 };
         /// <summary>
-        /// [0..3] today's counts of the daily tasks (fish rescued, bubbles popped, shots fired,
+        /// [0..3] today's counts of the daily tasks (fish freed, bubbles popped, shots fired,
         /// levels completed), [4..7] their states (1 = coins collected). Index i is saved as
         /// tblDailyTaskStauts row DTName i.
         /// </summary>

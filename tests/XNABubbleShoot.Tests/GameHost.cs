@@ -27,7 +27,7 @@ namespace XNABubbleShoot.Tests
         {
             if (activity != null)
                 return;
-            Environment.CurrentDirectory = Directory.CreateTempSubdirectory("fishrescue").FullName;
+            Environment.CurrentDirectory = Directory.CreateTempSubdirectory("xnabubbleshoot").FullName;
             activity = new Activity1();
             new Thread(() =>
             {

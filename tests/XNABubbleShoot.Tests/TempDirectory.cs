@@ -15,7 +15,7 @@ namespace XNABubbleShoot.Tests
 
         public TempDirectory()
         {
-            Environment.CurrentDirectory = Directory.CreateTempSubdirectory("fishrescue").FullName;
+            Environment.CurrentDirectory = Directory.CreateTempSubdirectory("xnabubbleshoot").FullName;
         }
 
         public virtual void Dispose()
