@@ -60,18 +60,16 @@ namespace Android.Widget
     {
         public LinearLayout(Context context) { }
 
-        ViewStates visibility;
-
         // The game's one LinearLayout holds the ad banner, so a change in its visibility is the
         // banner shown or hidden, printed as the other ads print.
         public new ViewStates Visibility
         {
-            get => visibility;
+            get => base.Visibility;
             set
             {
-                if (value != visibility)
+                if (value != base.Visibility)
                     Console.WriteLine((value == ViewStates.Visible ? "Ad shown" : "Ad hidden") + ": banner");
-                visibility = value;
+                base.Visibility = value;
             }
         }
 
