@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
@@ -27,7 +26,7 @@ namespace XNABubbleShoot.Tests
         {
             if (activity != null)
                 return;
-            Environment.CurrentDirectory = Directory.CreateTempSubdirectory("xnabubbleshoot").FullName;
+            new TempDirectory();    // the game's own folder, kept for the whole run
             activity = new Activity1();
             new Thread(() =>
             {
@@ -65,7 +64,7 @@ namespace XNABubbleShoot.Tests
                     throw new TimeoutException("The game did not reach the expected state.");
             }
         }
-    
+
         /// <summary>Lets the game run about this many updates.</summary>
         public static void Step(int updates)
         {
