@@ -138,7 +138,8 @@ namespace XNABubbleShoot
                             ScreenManager.isNewVersionAvailable = true;
                         }
 
-                        MainPage.ServerTime = new DateTime(Convert.ToInt32(temp[4]), Convert.ToInt32(temp[3]), Convert.ToInt32(temp[2]));
+                        if (temp.Length > 4)
+                            MainPage.ServerTime = new DateTime(Convert.ToInt32(temp[4]), Convert.ToInt32(temp[3]), Convert.ToInt32(temp[2]));
 
 
                     }
@@ -200,7 +201,8 @@ namespace XNABubbleShoot
             {
                 if (!args.Cancelled && args.Error == null)
                 {
-                    adImage = Texture2D.FromStream(screenManager.GraphicsDevice, args.Result);
+                    using (Stream stream = args.Result)
+                        adImage = Texture2D.FromStream(screenManager.GraphicsDevice, stream);
                 }
             }
             catch

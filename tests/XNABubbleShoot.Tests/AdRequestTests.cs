@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using Shared;
 using Xunit;
@@ -109,6 +110,38 @@ namespace XNABubbleShoot.Tests
             Assert.Equal(AdManager.AdPriority.Unity, AdManager.adPriority);
             Assert.Equal(30, GameHost.Screens.banner_ad_refresh_count);
             Assert.False(ScreenManager.isNewVersionAvailable);
+        }
+
+        [Fact]
+        public void VersionReplyWithoutDateStillSetsAdPriority()
+        {
+            // A server that answers only version and priority, in place of the stand-in.
+            TcpListener shortServer = new TcpListener(IPAddress.Loopback, 0);
+            shortServer.Start();
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)shortServer.LocalEndpoint).Port);
+            try
+            {
+                AdManager.adPriority = AdManager.AdPriority.Google;
+                AdRequest.CheckForVersion = false;
+                GameHost.Screens._bannerAd.RequestAd();
+                using (TcpClient client = shortServer.AcceptTcpClient())
+                {
+                    StreamReader reader = new StreamReader(client.GetStream());
+                    while (!string.IsNullOrEmpty(reader.ReadLine()))
+                    {
+                    }
+                    client.GetStream().Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 3\r\nConnection: close\r\n\r\n3#2"));
+                }
+
+                Assert.True(WaitUntil(() => AdRequest.CheckForVersion));
+                Assert.Equal(AdManager.AdPriority.Unity, AdManager.adPriority);
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+                shortServer.Stop();
+            }
         }
 
         [Fact]
