@@ -402,10 +402,11 @@ namespace XNABubbleShoot
 					if (ListBall [Index]._Colour == (int)AllCommans.BallName.GearBall) {
 						GearRotation (Index);
 					} else {
-						// The gear is removed by value and i steps back. The gear's neighbour
-						// moves below still run for this index in this pass.
+						// The gear is removed by value and i steps back. With no gear left in the
+						// cell, its neighbours are not moved.
 						ListGear.Remove (Index);
 						i--;
+						continue;
 					}
 					// Each call moves the ball in one neighbour slot to the next slot around the
 					// gear: 2 to 0, 0 to 1, 1 to 3, 3 to 5, 5 to 4 and 4 to 2. When the target

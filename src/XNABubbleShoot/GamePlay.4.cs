@@ -112,7 +112,8 @@ namespace XNABubbleShoot
                     BubblePopped = Point(BubblePopped.X + 1, BubblePopped.Y);
                     ChangeBallColor(ListPet[i], -1);
                     ListPet.RemoveAt(i);
-                    i = 0;
+                    i = -1;
+                    continue;
                 }
                 if (ListPet.Count > 0)
                 {
@@ -348,6 +349,8 @@ namespace XNABubbleShoot
                     }
                     if (ListPetOfRainbow.Count > 0)
                     {
+                        // A last direction with fewer than 3 is left in the list; it is not popped.
+                        ListPerformMatch.Clear();
                         ListPerformMatch.Add(LInd);
                         for (int i = 0; i < ListPetOfRainbow.Count; i++)
                         {

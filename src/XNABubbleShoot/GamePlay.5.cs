@@ -551,7 +551,7 @@ namespace XNABubbleShoot
                 }
                 // One random colour is drawn for the whole group, so every 36 in this reveal turns
                 // into the same colour.
-                int ranColor = ran.Next(0, 5);
+                int ranColor = ran.Next(0, 6);
                 for (int l = 0; l < ListHidden.Count; l++)
                 {
                     if (ListBall[ListHidden[l]]._Colour != -1)
@@ -707,7 +707,7 @@ namespace XNABubbleShoot
 
             if (ListQuestionMark.Count > 0)
             {
-                // The draw range here is 0..5, but the hidden-ball reveal uses 0..4.
+                // The draw range is 0..5, as in the hidden-ball reveal.
                 int ranColor = ran.Next(0, 6);
                 for (int l = 0; l < ListQuestionMark.Count; l++)
                 {

@@ -38,6 +38,9 @@ namespace XNABubbleShoot
                     ListShootedBall[j]._Ball.LinearVelocity = new Vector2(-ListShootedBall[j]._Ball.LinearVelocity.X, ListShootedBall[j]._Ball.LinearVelocity.Y);
                     return true;
                 }
+                // Each shot ball raises this for its own body, as fixtureA; only that ball settles.
+                if (ListShootedBall[j]._Ball != fixtureA.Body)
+                    continue;
 
                 // Cells below DisplayFrom are not tested. Map.FixtureList[i] is assumed to line up
                 // index for index with ListBall[i].
@@ -513,12 +516,12 @@ namespace XNABubbleShoot
         {
             // Spine
             string atlasFile = "ui_tuto_hand";
-            var atlas = new Atlas(atlasFile + ".atlas", new XnaTextureLoader(screenManager.GraphicsDevice));
-            var json = new SkeletonJson(atlas) { Scale = 3 };
-            SkeletonData skeletonData = json.ReadSkeletonData(atlasFile + ".json");
-
+            // The atlas and its textures are loaded once, with the skeleton.
             if (hand == null)
             {
+                var atlas = new Atlas(atlasFile + ".atlas", new XnaTextureLoader(screenManager.GraphicsDevice));
+                var json = new SkeletonJson(atlas) { Scale = 3 };
+                SkeletonData skeletonData = json.ReadSkeletonData(atlasFile + ".json");
                 hand = new Skeleton(skeletonData);
             }
 

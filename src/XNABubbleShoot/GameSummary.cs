@@ -76,8 +76,9 @@ namespace XNABubbleShoot
         {
             
             // Reset so the coin counter counts up from zero again; Draw uses -rewardedCoin +
-            // GoReward so the total coins shown rise with it.
+            // GoReward so the total coins shown rise with it. A failure waits its 100 updates anew.
             GoReward = 0;
+            Count = 0;
             screenManager.isDevelopTools = false;
             
             IsHomeNextClicked = false;

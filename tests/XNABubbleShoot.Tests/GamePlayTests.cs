@@ -127,7 +127,24 @@ namespace XNABubbleShoot.Tests
         }
 
         [Fact]
-        public void RunningOutOfShotsOpensTheOfferAndDecliningItFailsTheLevel()
+        public void ARainbowPopsTheClustersOfThreeItTouchesAndLeavesTheRest()
+        {
+            StartLevel(20, 1, new[] { 1, 1, 1, 1, 1, 2, 1, 1, 1, 1 });
+            GameHost.Do(() => GamePlay.PowerCount[4] = 1);
+            Tap(new Vector2(-4.7f + 2f + 1.3f * 4, 7.9f));
+            GameHost.Step(40);
+            Assert.Equal(17, GameHost.Do(() => Colour(List("ListInventory")[0])));
+
+            // It lands below cells 4 and 5: 0 to 4 and the rainbow make a cluster, 5 alone does not.
+            Shoot(-92);
+            GameHost.Step(30);
+            Assert.Equal(-1, Cell(4));
+            Assert.Equal(-1, Cell(14));
+            Assert.Equal(2, Cell(5));
+        }
+
+        /// <summary>Spends a one-shot level's shot without freeing the fish, so the offer opens.</summary>
+        static void MissTheLastShot()
         {
             StartLevel(1, 3,
                 new[] { 1, 1, 1, 1, 0, 0, 1, 1, 1, 1 },
@@ -135,9 +152,11 @@ namespace XNABubbleShoot.Tests
 
             Shoot(-60);
             GameHost.Until(() => (int)Field("purchaseMenu") != -1);
-            Assert.Equal(5, Menu);
+        }
 
-            // The offer's close button, then the video offer's left button, when one is shown.
+        /// <summary>Closes the offer, then the video offer's left button, when one is shown.</summary>
+        static void DeclineTheOffer()
+        {
             var end = DateTime.UtcNow.AddSeconds(30);
             while (!GameHost.Do(() => SummaryShown) && DateTime.UtcNow < end)
             {
@@ -148,9 +167,26 @@ namespace XNABubbleShoot.Tests
                 else
                     GameHost.Step(1);
             }
+        }
+
+        [Fact]
+        public void RunningOutOfShotsOpensTheOfferAndDecliningItFailsTheLevel()
+        {
+            MissTheLastShot();
+            Assert.Equal(5, Menu);
+
+            DeclineTheOffer();
 
             Assert.True(GameHost.Do(() => SummaryShown));
             Assert.False(GameSummary.isLevelComplete);
+
+            // A tap restarts the level early; the next failure waits its full 100 updates again.
+            GameHost.Step(30);
+            GameHost.Tap(new Vector2(240, 400));
+            Assert.Equal(Play, GameHost.Do(() => ScreenManager.updateableGameScreen));
+            MissTheLastShot();
+            DeclineTheOffer();
+            Assert.True(GameHost.Do(() => SummaryShown && (int)typeof(GameSummary).GetField("Count", Any).GetValue(GameSummary.Instance) < 20));
         }
 
         [Fact]
