@@ -242,12 +242,11 @@ namespace XNABubbleShoot
                 spriteBatch.Draw(TexNum[Num], ConvertUnits.ToDisplayUnits(LPos), null, Color.White, 0, Vector2(TexNum[0].Width, TexNum[0].Height) / 2, LScale, SpriteEffects.None, 1);
             else if (Num < 100)
             {
-                // Two-digit numbers draw both digits with the same origin at the same position, so
-                // the second one overlaps the first.
+                // Two-digit numbers draw the tens just left of LPos and the ones just right of it.
                 spriteBatch.Draw(TexNum[Num / 10], ConvertUnits.ToDisplayUnits(LPos), null, Color.White, 0, LScale *
-                    Vector2(TexNum[0].Width / 2, TexNum[0].Height / 2), LScale, SpriteEffects.None, 1);
+                    Vector2(TexNum[0].Width, TexNum[0].Height / 2), LScale, SpriteEffects.None, 1);
                 spriteBatch.Draw(TexNum[Num % 10], ConvertUnits.ToDisplayUnits(LPos), null, Color.White, 0, LScale *
-                   Vector2(TexNum[0].Width / 2, TexNum[0].Height / 2), LScale, SpriteEffects.None, 1);
+                   Vector2(0, TexNum[0].Height / 2), LScale, SpriteEffects.None, 1);
             }
             else if (Num < 1000)
             {
@@ -257,20 +256,20 @@ namespace XNABubbleShoot
                 spriteBatch.Draw(TexNum[Num / 100], ConvertUnits.ToDisplayUnits(LPos), null, Color.White, 0, LScale *
                     Vector2((TexNum[0].Width / 2) * 1.5f, TexNum[0].Height / 2), LScale, SpriteEffects.None, 1);
                 spriteBatch.Draw(TexNum[(Num / 10) % 10], ConvertUnits.ToDisplayUnits(LPos), null, Color.White, 0, LScale *
-                    Vector2(TexNum[0].Width / 2, TexNum[0].Height) / 2, LScale, SpriteEffects.None, 1);
+                    Vector2(TexNum[0].Width / 2, TexNum[0].Height / 2), LScale, SpriteEffects.None, 1);
                 spriteBatch.Draw(TexNum[Num % 10], ConvertUnits.ToDisplayUnits(LPos), null, Color.White, 0, LScale *
                     Vector2(-(TexNum[0].Width / 2) * 1.5f, TexNum[0].Height / 2), LScale, SpriteEffects.None, 1);
             }
             else if (Num < 10000)
             {
                 spriteBatch.Draw(TexNum[Num / 1000], ConvertUnits.ToDisplayUnits(LPos), null, Color.White, 0, LScale *
-                    Vector2(-TexNum[0].Width * 2, TexNum[0].Height / 2), LScale, SpriteEffects.None, 1);
+                    Vector2(TexNum[0].Width * 2, TexNum[0].Height / 2), LScale, SpriteEffects.None, 1);
                 spriteBatch.Draw(TexNum[(Num % 1000) / 100], ConvertUnits.ToDisplayUnits(LPos), null, Color.White, 0, LScale *
-                    Vector2(-TexNum[0].Width * 1, TexNum[0].Height / 2), LScale, SpriteEffects.None, 1);
-                spriteBatch.Draw(TexNum[(Num % 100) / 10], ConvertUnits.ToDisplayUnits(LPos), null, Color.White, 0, LScale *
                     Vector2(TexNum[0].Width * 1, TexNum[0].Height / 2), LScale, SpriteEffects.None, 1);
+                spriteBatch.Draw(TexNum[(Num % 100) / 10], ConvertUnits.ToDisplayUnits(LPos), null, Color.White, 0, LScale *
+                    Vector2(-TexNum[0].Width * 1, TexNum[0].Height / 2), LScale, SpriteEffects.None, 1);
                 spriteBatch.Draw(TexNum[(Num % 10) / 1], ConvertUnits.ToDisplayUnits(LPos), null, Color.White, 0, LScale *
-                     Vector2(TexNum[0].Width * 2, TexNum[0].Height / 2), LScale, SpriteEffects.None, 1);
+                     Vector2(-TexNum[0].Width * 2, TexNum[0].Height / 2), LScale, SpriteEffects.None, 1);
             }
         }
 

@@ -380,7 +380,7 @@ namespace XNABubbleShoot
                 // conversion.
                 if (ListSpark[s].For < ListBall.Count && ListBall[ListSpark[s].For]._Colour != -1)
                 {
-                    DrawBubbleAt(110, ((Map.Position + ListBall[ListSpark[s].For].OffSet + _MapMove.Location).ToDisplayUnits() + (ListSpark[s]).Coordinate), 1.0f, 1.0f, ListSpark[s].Img);
+                    DrawBubbleAt(110, ((Map.Position + ListBall[ListSpark[s].For].OffSet + _MapMove.Location + ListBall[ListSpark[s].For].ReSet * (_CounterRes / 100)).ToDisplayUnits() + (ListSpark[s]).Coordinate), 1.0f, 1.0f, ListSpark[s].Img);
                 }
             }
 
