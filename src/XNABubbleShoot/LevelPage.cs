@@ -512,6 +512,8 @@ namespace XNABubbleShoot
                             }
                         }
                     }
+                    // A tap between two buttons hits none of them and is dropped as well.
+                    isTap = false;
                 }
                 else
                 {
