@@ -98,10 +98,9 @@ namespace XNABubbleShoot.Tests
             for (int start = 1; start <= 50; start++)
             {
                 // What each start does: the constructor loads the save, the splash opens the menu
-                // and asks FeedbackHelper.
+                // and asks FeedbackHelper, which lives on while Android keeps the process.
                 bool shown = GameHost.Do(() =>
                 {
-                    FeedbackHelper.Default.State = default(FeedbackState);
                     MainPage.GetCScoreList();
                     GameHost.Screens.setCurrentScreen(MainPage.Instance);
                     FeedbackHelper.Default.Initialise(GameHost.Screens);

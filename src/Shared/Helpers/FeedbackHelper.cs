@@ -53,6 +53,7 @@ namespace Shared.Helpers
                 // Reads the count from settingArray[3] and the reviewed flag from settingArray[2].
                 // StoreState writes the count through UpdateInfo(4, ...).
                 _launchCount = MainPage.settingArray[3];
+                _state = FeedbackState.None;
                 if (MainPage.settingArray[2] == 0)
                 {
                     _reviewed = false;
@@ -61,7 +62,7 @@ namespace Shared.Helpers
                 {
                     _reviewed = true;
                 }
-                // Once reviewed, the count stops growing and _state is left as it was.
+                // Once reviewed, the count stops growing and no prompt is chosen.
                 if (!_reviewed)
                 {
                     // One increment per non-game Initialise. A stored 9 becomes 10, which selects
