@@ -36,7 +36,7 @@ namespace XNABubbleShoot
 
         public void Update(int index)
         {
-            if (delay < 1)
+            if (delay < maxDelay)
             {
                 delay++;
                 return;
