@@ -49,7 +49,8 @@ namespace Android.App
 
         public override void Update(GameTime gameTime)
         {
-            while (Activity.uiQueue.TryDequeue(out var action))
+            // Those posted while these run wait for the next update, as on the device's UI thread.
+            for (int n = Activity.uiQueue.Count; n > 0 && Activity.uiQueue.TryDequeue(out var action); n--)
                 action();
 
             while (pressed.TryDequeue(out var key))

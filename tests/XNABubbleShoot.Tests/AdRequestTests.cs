@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Concurrent;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -15,71 +13,14 @@ namespace XNABubbleShoot.Tests
     /// AdRequest of the running game (GameHost) against the game server stand-in
     /// (stubs/GameServer), which each test feeds its own data.
     /// </summary>
-    public class AdRequestTests : IClassFixture<AdRequestTests.GameServerProcess>
+    public class AdRequestTests
     {
-        /// <summary>
-        /// The stand-in on a free port, set as the web proxy as the game run's http_proxy does (.NET
-        /// reads http_proxy once per process, so the tests set the default proxy instead).
-        /// </summary>
-        public class GameServerProcess : IDisposable
+        readonly GameHost.GameServerProcess server;
+
+        public AdRequestTests()
         {
-            public readonly string DataFile;
-            readonly Process process;
-            readonly BlockingCollection<string> lines = new BlockingCollection<string>();
-
-            public GameServerProcess()
-            {
-                string folder = Directory.CreateTempSubdirectory("AdRequestTests").FullName;
-                DataFile = Path.Combine(folder, "GameServer.txt");
-                TcpListener freePort = new TcpListener(IPAddress.Loopback, 0);
-                freePort.Start();
-                int port = ((IPEndPoint)freePort.LocalEndpoint).Port;
-                freePort.Stop();
-
-                ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true };
-                start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "GameServer.dll"));
-                start.ArgumentList.Add(port.ToString());
-                start.ArgumentList.Add(DataFile);
-                process = Process.Start(start);
-                process.OutputDataReceived += (sender, e) => { if (e.Data != null) lines.Add(e.Data); };
-                process.BeginOutputReadLine();
-                WaitForLine("listening");
-                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
-            }
-
-            /// <summary>Drops the server's console lines so far, so WaitForLine sees only later ones.</summary>
-            public void ForgetLines()
-            {
-                string line;
-                while (lines.TryTake(out line))
-                {
-                }
-            }
-
-            /// <summary>Waits for the server's next console line that contains the text.</summary>
-            public void WaitForLine(string text)
-            {
-                string line;
-                while (lines.TryTake(out line, 10000))
-                {
-                    if (line.Contains(text))
-                        return;
-                }
-                throw new TimeoutException("The game server printed no line with " + text);
-            }
-
-            public void Dispose()
-            {
-                process.Kill();
-            }
-        }
-
-        readonly GameServerProcess server;
-
-        public AdRequestTests(GameServerProcess server)
-        {
-            this.server = server;
             GameHost.Start();
+            server = GameHost.Server;
         }
 
         static bool WaitUntil(Func<bool> condition)

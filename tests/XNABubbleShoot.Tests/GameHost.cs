@@ -1,4 +1,9 @@
 using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
@@ -10,8 +15,9 @@ namespace XNABubbleShoot.Tests
 {
     /// <summary>
     /// The game, started as the Android host starts it (Activity1's lifecycle, Game.Run on a thread of
-    /// its own, in a fresh folder for its save file). Tests reach it through the activity's UI thread,
-    /// which is the game thread, as the ad and dialog callbacks do.
+    /// its own, in a fresh folder for its save file, with the game server stand-in beside it). Tests
+    /// reach it through the activity's UI thread, which is the game thread, as the ad and dialog
+    /// callbacks do.
     /// </summary>
     public static class GameHost
     {
@@ -21,12 +27,70 @@ namespace XNABubbleShoot.Tests
 
         public static ScreenManager Screens => ScreenManager._instance;
 
+        /// <summary>The game's web server, as the README's start runs it beside the game.</summary>
+        public static GameServerProcess Server { get; private set; }
+
+        /// <summary>
+        /// The stand-in on a free port, set as the web proxy as the game run's http_proxy does (.NET
+        /// reads http_proxy once per process, so the tests set the default proxy instead).
+        /// </summary>
+        public class GameServerProcess
+        {
+            public readonly string DataFile;
+            readonly Process process;
+            readonly BlockingCollection<string> lines = new BlockingCollection<string>();
+
+            public GameServerProcess()
+            {
+                string folder = Directory.CreateTempSubdirectory("GameServer").FullName;
+                DataFile = Path.Combine(folder, "GameServer.txt");
+                File.WriteAllText(DataFile, "");
+                TcpListener freePort = new TcpListener(IPAddress.Loopback, 0);
+                freePort.Start();
+                int port = ((IPEndPoint)freePort.LocalEndpoint).Port;
+                freePort.Stop();
+
+                ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true };
+                start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "GameServer.dll"));
+                start.ArgumentList.Add(port.ToString());
+                start.ArgumentList.Add(DataFile);
+                process = Process.Start(start);
+                process.OutputDataReceived += (sender, e) => { if (e.Data != null) lines.Add(e.Data); };
+                process.BeginOutputReadLine();
+                AppDomain.CurrentDomain.ProcessExit += (sender, e) => process.Kill();
+                WaitForLine("listening");
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
+            }
+
+            /// <summary>Drops the server's console lines so far, so WaitForLine sees only later ones.</summary>
+            public void ForgetLines()
+            {
+                string line;
+                while (lines.TryTake(out line))
+                {
+                }
+            }
+
+            /// <summary>Waits for the server's next console line that contains the text.</summary>
+            public void WaitForLine(string text)
+            {
+                string line;
+                while (lines.TryTake(out line, 10000))
+                {
+                    if (line.Contains(text))
+                        return;
+                }
+                throw new TimeoutException("The game server printed no line with " + text);
+            }
+        }
+
         /// <summary>Starts the game once per test run and waits for the main menu.</summary>
         public static void Start()
         {
             if (activity != null)
                 return;
             new TempDirectory();    // the game's own folder, kept for the whole run
+            Server = new GameServerProcess();
             activity = new Activity1();
             new Thread(() =>
             {
@@ -35,6 +99,7 @@ namespace XNABubbleShoot.Tests
                 activity.PerformResume();
             }) { IsBackground = true }.Start();
             SpinWait.SpinUntil(() => Activity1._instance != null && ScreenManager._instance != null, TimeSpan.FromSeconds(30));
+            Server.WaitForLine("CheckNewVersionAndroid.aspx");    // the start's version request, answered
             Until(() => ScreenManager.updateableGameScreen == MainPage.Instance, 60);
         }
 
