@@ -297,16 +297,17 @@ namespace XNABubbleShoot
 				}
 			}
 			// The moves counter is drawn next to the front ball. Its origin is half the unscaled
-			// text, which the 1 + ScaleMax.Y pulse scales about, so the number does not drift.
+			// text in its own font, which the 1 + ScaleMax.Y pulse scales about, so the number does
+			// not drift.
 			if (this.ListInventory.Count > 0 && GamePlay.MaxBall > 0 && this.ListInventorySwap.Count == 0)
 			{
 				if (GamePlay.MaxBall > 10)
 				{
-					this.spriteBatch.DrawString(this.Bitmap_Font, GamePlay.MaxBall.ToString(), ConvertUnits.ToDisplayUnits(this.ListInventory[0]._Ball.Position + base.Vector2(-1.5f, 0f)), Color.White, 0f, base.screenManager.MyGameFont.MeasureString(GamePlay.MaxBall.ToString()) / 2f, 1f + this.ScaleMax.Y, SpriteEffects.None, 1f);
+					this.spriteBatch.DrawString(this.Bitmap_Font, GamePlay.MaxBall.ToString(), ConvertUnits.ToDisplayUnits(this.ListInventory[0]._Ball.Position + base.Vector2(-1.5f, 0f)), Color.White, 0f, this.Bitmap_Font.MeasureString(GamePlay.MaxBall.ToString()) / 2f, 1f + this.ScaleMax.Y, SpriteEffects.None, 1f);
 				}
 				else
 				{
-					this.spriteBatch.DrawString(this.Bitmap_Font, GamePlay.MaxBall.ToString(), ConvertUnits.ToDisplayUnits(this.ListInventory[0]._Ball.Position + base.Vector2(-1.5f, 0f)), Color.White, 0f, base.screenManager.MyGameFont.MeasureString(GamePlay.MaxBall.ToString()) / 2f, 1f + this.ScaleMax.Y, SpriteEffects.None, 1f);
+					this.spriteBatch.DrawString(this.Bitmap_Font, GamePlay.MaxBall.ToString(), ConvertUnits.ToDisplayUnits(this.ListInventory[0]._Ball.Position + base.Vector2(-1.5f, 0f)), Color.White, 0f, this.Bitmap_Font.MeasureString(GamePlay.MaxBall.ToString()) / 2f, 1f + this.ScaleMax.Y, SpriteEffects.None, 1f);
 				}
 				// The spinning spark behind the counter turns by CounterSpark degrees. It is shown
 				// only while more than one move remains.

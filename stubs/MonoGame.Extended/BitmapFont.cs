@@ -13,6 +13,19 @@ namespace MonoGame.Extended.BitmapFonts
     {
         internal Texture2D Page;
         internal Dictionary<char, BitmapFontGlyph> Glyphs = new Dictionary<char, BitmapFontGlyph>();
+
+        /// <summary>The line's size as DrawString lays it out: the glyphs' advances by their tallest.</summary>
+        public Vector2 MeasureString(string text)
+        {
+            Vector2 size = Vector2.Zero;
+            foreach (char c in text)
+            {
+                BitmapFontGlyph glyph = Glyphs[c];
+                size.X += glyph.Advance;
+                size.Y = MathHelper.Max(size.Y, glyph.Offset.Y + glyph.Source.Height);
+            }
+            return size;
+        }
     }
 
     internal struct BitmapFontGlyph
