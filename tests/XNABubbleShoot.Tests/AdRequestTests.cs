@@ -15,12 +15,9 @@ namespace XNABubbleShoot.Tests
     /// </summary>
     public class AdRequestTests
     {
-        readonly GameHost.GameServerProcess server;
-
         public AdRequestTests()
         {
             GameHost.Start();
-            server = GameHost.Server;
         }
 
         static bool WaitUntil(Func<bool> condition)
@@ -33,9 +30,9 @@ namespace XNABubbleShoot.Tests
         /// <summary>The game's next request, as its timer makes it, against the given server data.</summary>
         void Request(string data, bool versionChecked)
         {
-            File.WriteAllText(server.DataFile, data);
+            File.WriteAllText(GameHost.Server.DataFile, data);
             AdRequest.CheckForVersion = versionChecked;
-            server.ForgetLines();
+            GameHost.Server.ForgetLines();
             GameHost.Screens._bannerAd.RequestAd();
         }
 
@@ -114,7 +111,7 @@ namespace XNABubbleShoot.Tests
             AdManager.adPriority = AdManager.AdPriority.Google;
             int refresh = GameHost.Screens.banner_ad_refresh_count;
             Request("version x\npriority 2\nrefresh 30\n", false);
-            server.WaitForLine("CheckNewVersionAndroid.aspx");
+            GameHost.Server.WaitForLine("CheckNewVersionAndroid.aspx");
             Thread.Sleep(500);
 
             Assert.False(AdRequest.CheckForVersion);
