@@ -57,7 +57,7 @@ namespace XNABubbleShoot
     }
 
     /// <summary>
-    /// Target of the GameState alias in GamePlay.9.cs, which no code uses.
+    /// Target of the GameState alias in GamePlay.DrawWorld.cs, which no code uses.
     /// </summary>
     public enum GameState
     {
