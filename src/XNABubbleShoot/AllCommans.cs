@@ -1,8 +1,8 @@
 namespace XNABubbleShoot
 {
     /// <summary>
-    /// Named ball codes and launcher slots. The values are the literals that the parallel code in
-    /// GamePlay uses at the same places (AddInventory(-2) and (-1), shell state 3 stored as 7,
+    /// Named ball codes and launcher slots. The values are the codes and slots that GamePlay
+    /// uses (AddInventory(-2) and (-1), shell state 3 stored as 7,
     /// octopus 25, gear 26, birds 50-52, timers 60-66, InventoryUpdationNew(0/1, 2, 0/1)).
     /// </summary>
     public static class AllCommans

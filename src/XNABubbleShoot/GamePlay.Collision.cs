@@ -242,8 +242,8 @@ namespace XNABubbleShoot
         }
 
         /// <summary>
-        /// Sets a cell's colour and resets its scale, then rebuilds its links. GetLink1 fills the
-        /// shared StructBallProp before the write-back, and GetLinkColor1 runs after it, so the new
+        /// Sets a cell's colour and resets its scale, then rebuilds its links. GetLink fills the
+        /// shared StructBallProp before the write-back, and GetLinkColor runs after it, so the new
         /// colour is in the list when neighbour colours are worked out.
         /// </summary>
         private void ChangeBallColor(int Ind, int newColor)
@@ -251,9 +251,9 @@ namespace XNABubbleShoot
             StructBallProp = ListBall[Ind];
             StructBallProp._Colour = newColor;
             StructBallProp.Scale = 1;
-            GetLink1(Ind / _MaxCol, Ind % _MaxCol);
+            GetLink(Ind / _MaxCol, Ind % _MaxCol);
             ListBall[Ind] = StructBallProp;
-            GetLinkColor1(Ind);
+            GetLinkColor(Ind);
         }
 
         /// <summary>
@@ -269,7 +269,7 @@ namespace XNABubbleShoot
                 StructBallProp.ShellState = 0;
                 // ListBall.Count / _MaxCol is the new row's number, because the list grows by
                 // whole rows. For example, with _MaxCol 10 and 30 cells, the row number is 3.
-                GetLink1((ListBall.Count) / _MaxCol, i);
+                GetLink((ListBall.Count) / _MaxCol, i);
                 ListBall.Add(StructBallProp);
                 // The radius of 50 display units is converted to simulation units, with a density
                 // of 10.

@@ -62,7 +62,7 @@ namespace XNABubbleShoot
                             spriteBatch.Draw(TexBall[LColo], LPos, null, LocColo, LRot, Vector2(TexBall[LColo].Height, TexBall[LColo].Height) / 2, LScale, SpriteEffects.None, 1);
 
                         break;
-                    case 7:
+                    case (int)AllCommans.BallName.EmptyShell:
                         spriteBatch.Draw(TexBall[13], LPos, null, LocColo, LRot, Vector2(TexBall[LColo].Height, TexBall[LColo].Height) / 2, LScale, SpriteEffects.None, 1);
                         break;
                     case 10:
@@ -126,12 +126,12 @@ namespace XNABubbleShoot
                     case 24:
                         spriteBatch.Draw(TexBall[25], LPos, null, LocColo, LRot, Vector2(TexBall[25].Height, TexBall[25].Height) / 2, LScale, SpriteEffects.None, 1);
                         break;
-                    case 25:
+                    case (int)AllCommans.BallName.Fire:
                         // The index goes 0→20→0 over each 40 ticks of CounterSpark, then is
                         // divided by 6, giving frames 0–3. TexOct needs at least 4 entries.
                         spriteBatch.Draw(TexOct[(Math.Abs(CounterSpark % 40 - 20)) / 6], LPos, null, LocColo, 0, Vector2(TexOct[0].Height, TexOct[0].Height) / 2, 1, SpriteEffects.None, 1);
                         break;
-                    case 26:
+                    case (int)AllCommans.BallName.GearBall:
                         spriteBatch.Draw(TexBall[8], LPos, null, LocColo, LRot, Vector2(TexBall[8].Height, TexBall[8].Height) / 2, LScale, SpriteEffects.None, 1);
                         break;
                     case 27:
@@ -186,7 +186,7 @@ namespace XNABubbleShoot
                                 break;
                     case 46:DrawBubbleAt(40, LPos, LRot, LScale);
                                 break;
-                    case 50:// Farxifisk
+                    case (int)AllCommans.BallName.Bird1:// Farxifisk
                     // Each fish has 62 frames in FishFrame. Fish 51 and 52 read the next blocks at
                     // offsets 62 and 124, so FishFrame needs at least 186 entries.
                     spriteBatch.Draw(Fish[0], LPos, Rectangle(FishFrame[fishCount%62]._source.X,FishFrame[fishCount%62]._source.Y,FishFrame[fishCount%62]._source.Width,FishFrame[fishCount%62]._source.Height), LocColo, LRot, FishFrame[fishCount%62].center, LScale - 0.7f, SpriteEffects.None, 1);

@@ -433,8 +433,7 @@ namespace XNABubbleShoot
                         SplashScreen.progressvalue++;
             }
             SplashScreen.progressvalue++;
-            // Exactly 14 half-ball frames are loaded, so TexHalfBall must hold at least 14.
-            for (int i = 0; i < 14; i++)
+            for (int i = 0; i < TexHalfBall.Length; i++)
             {
                 TexHalfBall[i] = this.LoadAsset<Texture2D>("ShooterFinal" + "\\" + "Blast" + "\\" + "09" + "\\" + i);
                 if (i % 3 == 0)
@@ -485,27 +484,23 @@ namespace XNABubbleShoot
         }
         private void Readplist(string file)
         {
-            SpriteReader.PList rootDict = new SpriteReader.PList();
-            
             SpriteReader.PList framesdict = new SpriteReader.PList();
             SpriteReader.PList MyPlist = new SpriteReader.PList();
             MyPlist.Load(file);
             framesdict = (SpriteReader.PList)MyPlist["frames"];
-            // The counter hi is not reset in this method, so frames from fish1.xml, fish2.xml and
+            // The counter NextFishFrame is not reset in this method, so frames from fish1.xml, fish2.xml and
             // fish3.xml get consecutive keys in FishFrame. Calling this method twice for the same
             // file adds its frames again under new keys.
             foreach (KeyValuePair<string, object> g in framesdict)
             {
-                // The ".png" suffix is removed from the key, but the stripped name k is not used
-                // further here. Each frame's rectangle string and rotated flag are read directly
-                // from the frame dictionary.
-                string k = g.Key.Replace(".png", "");
+                // Each frame's rectangle string and rotated flag are read directly from the frame
+                // dictionary.
                 SpriteReader.PList metadict = (SpriteReader.PList)framesdict[g.Key];
                 string s = (string)metadict["frame"];
 
                 bool Rotetd = (bool)metadict["rotated"];
-                FishFrame.Add(hi, new SpriteReader.SpriteFrame(s, Rotetd, false));
-                hi++;
+                FishFrame.Add(NextFishFrame, new SpriteReader.SpriteFrame(s, Rotetd, false));
+                NextFishFrame++;
             }
 
         }
@@ -590,13 +585,13 @@ namespace XNABubbleShoot
                     {
                         virtualArray[i, j] = ran.Next(90, 96);
                     }
-                    else if (virtualArray[i, j] == 25)
+                    else if (virtualArray[i, j] == (int)AllCommans.BallName.Fire)
                     {
                         // Each octopus is stored with the ListBall index this cell is about to
                         // receive and a random value from 1 to 3.
                         ListOctopus.Add(Point(ListBall.Count,ran.Next(1,4)));
                     }
-                    else if (virtualArray[i, j] == 26)
+                    else if (virtualArray[i, j] == (int)AllCommans.BallName.GearBall)
                     {
                         ListGear.Add(ListBall.Count);
                         // Gears alternate their rotation by index parity. A gear at an even index
@@ -610,7 +605,7 @@ namespace XNABubbleShoot
                         // the cycle continues from where the previous level left it.
                         if (NextBird == 52)
                         {
-                            NextBird = 50;
+                            NextBird = (int)AllCommans.BallName.Bird1;
                         }
                         else
                         {
@@ -641,7 +636,7 @@ namespace XNABubbleShoot
                         else
                         {
                             StructBallProp.ShellState = 3;
-                            virtualArray[i, j] = 7;
+                            virtualArray[i, j] = (int)AllCommans.BallName.EmptyShell;
                             StructBallProp.ShellBall = temp;
                         }
                     }

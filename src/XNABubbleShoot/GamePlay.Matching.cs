@@ -59,7 +59,7 @@ namespace XNABubbleShoot
                 | Category.Cat9 | Category.Cat10 | Category.Cat11 | Category.Cat12 | Category.Cat13 | Category.Cat14 | Category.Cat15 | Category.Cat16
                 | Category.Cat17 | Category.Cat18 | Category.Cat19 | Category.Cat20 | Category.Cat21 | Category.Cat22 | Category.Cat23 | Category.Cat24
                 | Category.Cat25 | Category.Cat26 | Category.Cat27 | Category.Cat28 | Category.Cat29 | Category.Cat30 | Category.Cat31;
-            StructShoot._Ball.OnCollision += _Ball_OnCollision1;
+            StructShoot._Ball.OnCollision += _FallingBall_OnCollision;
             StructShoot._Ball.UserData = Vector2(Colour, 1);
             ListDisjoint.Add(StructShoot._Ball);
             MaxUnUsed++;
@@ -79,7 +79,7 @@ namespace XNABubbleShoot
                 StructShoot._Ball.Position = Vector2(ListUnusedDisjoint.Count, 200);
                 StructShoot._Ball.Restitution = 0.8f;
                 StructShoot.YSpeed = 1;
-                StructShoot._Ball.OnCollision += _Ball_OnCollision1;
+                StructShoot._Ball.OnCollision += _FallingBall_OnCollision;
                 ListUnusedDisjoint.Add(StructShoot);
                 MaxUnUsed++;
             }
@@ -300,7 +300,7 @@ namespace XNABubbleShoot
         /// In Farseer, returning false cancels the contact. Only pot bodies touching a falling ball
         /// or the current shot ball keep a real collision.
         /// </summary>
-        private bool _Ball_OnCollision1(Fixture fixtureA, Fixture fixtureB, FarseerPhysics.Dynamics.Contacts.Contact contact)
+        private bool _FallingBall_OnCollision(Fixture fixtureA, Fixture fixtureB, FarseerPhysics.Dynamics.Contacts.Contact contact)
         {
 
             if ((ListPot.Contains(fixtureB.Body) && ListDisjoint.Contains(fixtureA.Body)) || (ListPot.Contains(fixtureA.Body) && ListDisjoint.Contains(fixtureB.Body)))

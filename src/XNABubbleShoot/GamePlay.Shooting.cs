@@ -95,7 +95,7 @@ namespace XNABubbleShoot
                             {
                                 // With no menu open, a tap also aims the shooter at the tap point,
                                 // measured from the shooter's position at (0, 5.5) in world units.
-                                _ShooterAngle = getAngle(screenManager._GameCamera.ConvertWorldToScreen(Vector2(0, 5.5f)), gesture.Position);
+                                _ShooterAngle = getAngle(screenManager._GameCamera.ConvertWorldToScreen(InventoryStand[0]), gesture.Position);
                                 // Tapping the second queued bubble swaps it with the current one.
                                 // Blocked while the electric-shock power (colour 5) is in flight
                                 // and when fewer than two bubbles are left.
@@ -307,9 +307,9 @@ namespace XNABubbleShoot
                                 }
                                 else
                                 {
-                                    if (MathHelper.ToDegrees(getAngle(screenManager._GameCamera.ConvertWorldToScreen(Vector2(0, 5.5f)), gesture.Position)) < -40 && MathHelper.ToDegrees(getAngle(screenManager._GameCamera.ConvertWorldToScreen(Vector2(0, 5.5f)), gesture.Position)) > -140)
+                                    if (MathHelper.ToDegrees(getAngle(screenManager._GameCamera.ConvertWorldToScreen(InventoryStand[0]), gesture.Position)) < -40 && MathHelper.ToDegrees(getAngle(screenManager._GameCamera.ConvertWorldToScreen(InventoryStand[0]), gesture.Position)) > -140)
                                     {
-                                        _ShooterAngle = getAngle(screenManager._GameCamera.ConvertWorldToScreen(Vector2(0, 5.5f)), gesture.Position);
+                                        _ShooterAngle = getAngle(screenManager._GameCamera.ConvertWorldToScreen(InventoryStand[0]), gesture.Position);
                                         trigger = true;
                                     }
                                     else
@@ -579,16 +579,16 @@ namespace XNABubbleShoot
             ListInventory.RemoveAt(0);
             // Needs at least two queued entries: after removing index 0, the next bubble moves
             // onto the shooter.
-            ListInventory[0]._Ball.Position = Vector2(0, 5.5f);
+            ListInventory[0]._Ball.Position = InventoryStand[0];
             InventoryUpdationNew(0, 1, 0);
 
             // With more than two bubbles left, a refill is queued from ListOfBallToAdd or chosen
             // at random. Otherwise a blank (-1) placeholder is added so the queue never shows
             // bubbles the player no longer has. Under 5 bubbles, leading blank requests are
             // skipped.
-            if (MaxBall > 2)
+            if (MaxBall > (int)NoOfBall.Two)
             {
-                if (MaxBall < 5)
+                if (MaxBall < (int)NoOfBall.Five)
                 {
                     while (ListOfBallToAdd.Count > 0 && ListOfBallToAdd[0] == -1)
                     {
@@ -611,15 +611,13 @@ namespace XNABubbleShoot
             }
             else
             {
-                AddInventory(-1);
+                AddInventory((int)AllCommans.BallName.EmptyBall);
             }
 
             // MaxBall counts bubbles still available and is decremented after the refill choice,
             // which reads the pre-shot value.
             MaxBall--;
 
-            DBHelper.DatabaseHelperClass MyDBH = new DBHelper.DatabaseHelperClass();
-            
             // Counts the shot toward daily task 2 and saves it.
             MainPage.DailyTaskVariable[2]++;
             MainPage.storeDTS(2, MainPage.DailyTaskVariable[2]);
@@ -767,20 +765,20 @@ namespace XNABubbleShoot
         /// -2 means pick a colour; -1 adds an empty placeholder. The first bubble goes on the
         /// shooter at (0, 5.5), later ones to the side at (-3, 5.5).
         /// </summary>
-        void AddInventory(int ball = -2)
+        void AddInventory(int ball = (int)AllCommans.BallName.BallNone)
         {
             StructShoot._Ball = BodyFactory.CreateCircle(_MyWorld, ConvertUnits.ToSimUnits(50), 10);
             StructShoot._Ball.BodyType = BodyType.Dynamic;
             if (ListInventory.Count == 0)
             {
-                StructShoot._Ball.Position = Vector2(0, 5.5f);
+                StructShoot._Ball.Position = InventoryStand[0];
             }
             else
             {
-                StructShoot._Ball.Position = Vector2(-3f, 5.5f);
+                StructShoot._Ball.Position = InventoryStand[1];
             }
             StructShoot._Ball.IgnoreGravity = true;
-            if (ball == -2)
+            if (ball == (int)AllCommans.BallName.BallNone)
             {
                 StructShoot._Colour = GetRandomBall();
             }

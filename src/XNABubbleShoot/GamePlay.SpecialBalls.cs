@@ -159,7 +159,7 @@ namespace XNABubbleShoot
                         // new TweenObject is made for every token so the tokens do not share a
                         // tween.
                         StructVBall._Colour = ListBall[ListBallIncrementor[l]]._Colour;
-                        StructVBall.FinalPosition = Vector2(0, 5.5f);
+                        StructVBall.FinalPosition = InventoryStand[0];
 
                         StructVBall._tweenObj = new TweenAccesors.TweenObject();
                         StructVBall._tweenObj.Equation = TweenEngine.TweenEquations.easeNone;
@@ -196,7 +196,7 @@ namespace XNABubbleShoot
                                 i--;
                                 if (ListInventory.Count > 0)
                                 {
-                                    ListInventory[0]._Ball.Position = Vector2(0, 5.5f);
+                                    ListInventory[0]._Ball.Position = InventoryStand[0];
                                 }
 
                             }
@@ -205,7 +205,7 @@ namespace XNABubbleShoot
                         // missing. With one slot left it adds one; with two it adds none.
                         for (int i = ListInventory.Count; i < 2; i++)
                         {
-                            AddInventory(-2);
+                            AddInventory((int)AllCommans.BallName.BallNone);
                             if (i == 0)
                             {
                                 InventoryUpdationNew(0, 2, 0);
@@ -898,7 +898,7 @@ namespace XNABubbleShoot
             {
                 IsBallWithTimmer(LIndex);
             }
-            else if (ListBall[LIndex].ShellState == 3 && ListBall[LIndex]._Colour == 7)
+            else if (ListBall[LIndex].ShellState == 3 && ListBall[LIndex]._Colour == (int)AllCommans.BallName.EmptyShell)
             {
                 StructBallProp = ListBall[LIndex];
                 StructBallProp._Colour = StructBallProp.ShellBall;
@@ -1128,9 +1128,8 @@ namespace XNABubbleShoot
         /// Rebuilds the ball's neighbour colour cache and writes its own colour into each
         /// neighbour's opposite slot. Direction i and 5 - i are opposite.
         /// </summary>
-        void GetLinkColor1(int Cur)
+        void GetLinkColor(int Cur)
         {
-            int k;
             for (int i = 0; i < 6; i++)
             {
 
@@ -1141,8 +1140,7 @@ namespace XNABubbleShoot
                     Cur + ListBall[Cur].Links[i] < ListBall.Count)
                 {
                     ListBall[Cur].Colour[i] = ListBall[Cur + ListBall[Cur].Links[i]]._Colour;
-                    k = 5 - i;
-                    ListBall[Cur + ListBall[Cur].Links[i]].Colour[k] = ListBall[Cur]._Colour;
+                    ListBall[Cur + ListBall[Cur].Links[i]].Colour[5 - i] = ListBall[Cur]._Colour;
 
                 }
                 else

@@ -102,7 +102,7 @@ namespace XNABubbleShoot
 				return true;
 			return false;
 		}
-		private void GetLink1(int CurRo, int CurCo)
+		private void GetLink(int CurRo, int CurCo)
 		{
 			// Links hold relative index offsets to the six hex neighbours in the flat row-major
 			// list: up-left, up-right, left, right, down-left, down-right. An offset of 0 means
@@ -301,7 +301,7 @@ namespace XNABubbleShoot
 			ListInventory.RemoveAt (0);
 			// After the front ball is removed, the next ball moves into the launch slot at (0,
 			// 5.5).
-			ListInventory [0]._Ball.Position = Vector2 (0, 5.5f);
+			ListInventory [0]._Ball.Position = InventoryStand[0];
 			// With more than two balls left, a new queued ball is loaded. Below five, -1
 			// placeholders at the front of the queue are skipped first. Otherwise the second slot
 			// gets an empty ball.
@@ -505,11 +505,10 @@ namespace XNABubbleShoot
 				// An octopus acts only while its ball is still Fire and lies within the last 10
 				// rows.
 				if (ListBall.Count > ListOctopus [i].X && ListBall [ListOctopus [i].X]._Colour == (int)AllCommans.BallName.Fire && ListOctopus [i].X > ListBall.Count-(10*_MaxCol)) {
-					int ValueToCheck = ListOctopus [i].Y;
 					// Y is a shot countdown. When it reaches 1 it resets to 3, and up to 3
 					// fireballs of random colour 0..5 fly to empty cells that touch an occupied
 					// neighbour.
-					if (ValueToCheck != 1) {
+					if (ListOctopus [i].Y != 1) {
 						ListOctopus [i] = Point (ListOctopus [i].X, ListOctopus [i].Y - 1);
 					} else {
 						List<int> Temp = new List<int>();
@@ -690,7 +689,6 @@ namespace XNABubbleShoot
 		private void FishSound()
 		{
 			MainPage.DailyTaskVariable [0]++;
-			DBHelper.DatabaseHelperClass dbHelper = new DBHelper.DatabaseHelperClass ();
 			MainPage.storeDTS(0,MainPage.DailyTaskVariable [0]);
 			AudioManager.PlaySound("fish"+FishSoun);
 			FishSoun++;
@@ -807,7 +805,7 @@ namespace XNABubbleShoot
 		private void InitializeTween(TweenObject _tween, Vector2 From, Vector2 To, float InTime)
 		{
 			_tween.Location = From;
-			Tween.to (_tween, 2, InTime).ease (_tween.Equation).target (To.X, To.Y).start (screenManager.tweenManager).setCallback (_tween.complete);
+			Tween.to (_tween, (int)Accesors.Position, InTime).ease (_tween.Equation).target (To.X, To.Y).start (screenManager.tweenManager).setCallback (_tween.complete);
 		}
 		private bool AllowToDele()
 		{

@@ -70,7 +70,7 @@ namespace XNABubbleShoot
         Texture2D pause;
         Texture2D tempTextureLoad;
         Texture2D commentbox;
-        int hi;
+        int NextFishFrame;
         Random _random = new Random();
         List<Point> ListOctopus = new List<Point>();
         List<Body> ListPot = new List<Body>();
@@ -100,7 +100,7 @@ namespace XNABubbleShoot
         ShootBallProperty StructShoot;
         List<int> ListBallWithTimmer = new List<int>();
         List<int> ListBallTimmer = new List<int>();
-        int NextBird = 50;
+        int NextBird = (int)AllCommans.BallName.Bird1;
         private Random ran = new Random();
         List<Vector2> FollowedPath = new List<Vector2>();
         float delta = 0.02f;
@@ -367,7 +367,7 @@ namespace XNABubbleShoot
             // The duration is ListBall.Count / 90 in integer math. 180 balls give 2 seconds, and
             // any level with fewer than 90 balls gives 0, which makes the move instant. The
             // completion callback is attached to the tween that is already started.
-            Tween.to(_MapMove, 2, ListBall.Count / 90).ease(_MapMove.Equation).target(0, 0).start(screenManager.tweenManager).setCallback(_MapMove.complete);
+            Tween.to(_MapMove, (int)Accesors.Position, ListBall.Count / 90).ease(_MapMove.Equation).target(0, 0).start(screenManager.tweenManager).setCallback(_MapMove.complete);
             // The body is placed at the negative of the tween's start offset, so the map begins
             // matching the scroll start.
             Map.Position = Vector2(0, -ListBall[ListBall.Count - 1].OffSet.Y);

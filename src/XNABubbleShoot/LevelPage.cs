@@ -88,7 +88,7 @@ namespace XNABubbleShoot
             TweenScrol.Equation = TweenEquations.easeNone;
             // The target indexes ListButtons by (LevelNumber - 1) % 50, so it needs all 50
             // LevelButton rows loaded; a LevelNumber of 0 gives index -1 and throws.
-            Tween.to(TweenScrol, 2, 2f).ease(TweenScrol.Equation).target(-ListButtons[(MainPage.LevelNumber - 1) % 50].X , -ListButtons[(MainPage.LevelNumber - 1) % 50].Y)
+            Tween.to(TweenScrol, (int)Accesors.Position, 2f).ease(TweenScrol.Equation).target(-ListButtons[(MainPage.LevelNumber - 1) % 50].X , -ListButtons[(MainPage.LevelNumber - 1) % 50].Y)
                 .setCallback(TweenScrol.complete).start(screenManager.tweenManager);
 
             TweenScrol.complete.isFinished = false;
@@ -668,62 +668,62 @@ namespace XNABubbleShoot
             _tween1 = new TweenObject();
             ListTween.Add(_tween1);
             //i=1
-            Tween.to(ListTween[1], 2, 3).ease(TweenEquations.easeNone).target(0f, 0.5f).repeatYoyo(1000, 0f)          //unselected three
+            Tween.to(ListTween[1], (int)Accesors.Position, 3).ease(TweenEquations.easeNone).target(0f, 0.5f).repeatYoyo(1000, 0f)          //unselected three
                 .setCallback(ListTween[1].complete).start(screenManager.tweenManager);
             //i=2
             _tween1 = new TweenObject();
             ListTween.Add(_tween1);
-            Tween.to(ListTween[2], 2, 5).ease(TweenEquations.easeNone).target(0f, 0.5f).repeatYoyo(1000, 0f)          //unselected five
+            Tween.to(ListTween[2], (int)Accesors.Position, 5).ease(TweenEquations.easeNone).target(0f, 0.5f).repeatYoyo(1000, 0f)          //unselected five
                 .setCallback(ListTween[2].complete).start(screenManager.tweenManager);
             //i=3
             _tween1 = new TweenObject();
             ListTween.Add(_tween1);
-            Tween.to(ListTween[3], 2, 8).ease(TweenEquations.easeNone).target(0f, 0.5f).repeatYoyo(1000, 0f)          //unselected eighth
+            Tween.to(ListTween[3], (int)Accesors.Position, 8).ease(TweenEquations.easeNone).target(0f, 0.5f).repeatYoyo(1000, 0f)          //unselected eighth
                 .setCallback(ListTween[3].complete).start(screenManager.tweenManager);
             //i=4
             _tween1 = new TweenObject();
             ListTween.Add(_tween1);
-            Tween.to(ListTween[4], 2, 3).ease(TweenEquations.easeNone).target(0f, 1f).repeatYoyo(1000, 0f)          //selected three
+            Tween.to(ListTween[4], (int)Accesors.Position, 3).ease(TweenEquations.easeNone).target(0f, 1f).repeatYoyo(1000, 0f)          //selected three
                 .setCallback(ListTween[4].complete).start(screenManager.tweenManager);
             //i=5
             _tween1 = new TweenObject();
             ListTween.Add(_tween1);
-            Tween.to(ListTween[5], 2, 5).ease(TweenEquations.easeNone).target(0f, 1f).repeatYoyo(1000, 0f)          //selected five
+            Tween.to(ListTween[5], (int)Accesors.Position, 5).ease(TweenEquations.easeNone).target(0f, 1f).repeatYoyo(1000, 0f)          //selected five
                 .setCallback(ListTween[5].complete).start(screenManager.tweenManager);
             //i=6
             _tween1 = new TweenObject();
             ListTween.Add(_tween1);
-            Tween.to(ListTween[6], 2, 8).ease(TweenEquations.easeNone).target(0f, 1f).repeatYoyo(1000, 0f)          //selected eighth
+            Tween.to(ListTween[6], (int)Accesors.Position, 8).ease(TweenEquations.easeNone).target(0f, 1f).repeatYoyo(1000, 0f)          //selected eighth
                 .setCallback(ListTween[6].complete).start(screenManager.tweenManager);
             //i=7
             _tween1 = new TweenObject();
             ListTween.Add(_tween1);
-            Tween.to(ListTween[7], 4, 7).ease(TweenEquations.easeNone).target(-15f).repeatYoyo(1000, 0f)         //star 1
+            Tween.to(ListTween[7], (int)Accesors.Rotation, 7).ease(TweenEquations.easeNone).target(-15f).repeatYoyo(1000, 0f)         //star 1
                 .setCallback(ListTween[7].complete).start(screenManager.tweenManager);
             //i=8
             _tween1 = new TweenObject();
             ListTween.Add(_tween1);
-            Tween.to(ListTween[8], 4, 6).ease(TweenEquations.easeNone).target(-25f).repeatYoyo(1000, 0f)          //star 2
+            Tween.to(ListTween[8], (int)Accesors.Rotation, 6).ease(TweenEquations.easeNone).target(-25f).repeatYoyo(1000, 0f)          //star 2
                 .setCallback(ListTween[8].complete).start(screenManager.tweenManager);
             //i=9
             _tween1 = new TweenObject();
             ListTween.Add(_tween1);
-            Tween.to(ListTween[9], 4, 5).ease(TweenEquations.easeNone).target(-20f).repeatYoyo(1000, 0f)          //star 3
+            Tween.to(ListTween[9], (int)Accesors.Rotation, 5).ease(TweenEquations.easeNone).target(-20f).repeatYoyo(1000, 0f)          //star 3
                 .setCallback(ListTween[9].complete).start(screenManager.tweenManager);
             //i=10
             _tween1 = new TweenObject();
             ListTween.Add(_tween1);
-            Tween.to(ListTween[10], 4, 5).ease(TweenEquations.easeNone).target(15f).repeatYoyo(1000, 0f)         //star 4
+            Tween.to(ListTween[10], (int)Accesors.Rotation, 5).ease(TweenEquations.easeNone).target(15f).repeatYoyo(1000, 0f)         //star 4
                 .setCallback(ListTween[10].complete).start(screenManager.tweenManager);
             //i=11
             _tween1 = new TweenObject();
             ListTween.Add(_tween1);
-            Tween.to(ListTween[11], 4, 6).ease(TweenEquations.easeNone).target(25f).repeatYoyo(1000, 0f)          //star 5
+            Tween.to(ListTween[11], (int)Accesors.Rotation, 6).ease(TweenEquations.easeNone).target(25f).repeatYoyo(1000, 0f)          //star 5
                 .setCallback(ListTween[11].complete).start(screenManager.tweenManager);
             //i=12
             _tween1 = new TweenObject();
             ListTween.Add(_tween1);
-            Tween.to(ListTween[12], 4, 7).ease(TweenEquations.easeNone).target(20f).repeatYoyo(1000, 0f)         //star 6
+            Tween.to(ListTween[12], (int)Accesors.Rotation, 7).ease(TweenEquations.easeNone).target(20f).repeatYoyo(1000, 0f)         //star 6
                 .setCallback(ListTween[12].complete).start(screenManager.tweenManager);
             //i=13
             _tween1 = new TweenObject();
