@@ -285,8 +285,8 @@ namespace XNABubbleShoot
         private int GetIndexToAdd(int Index, float AtAngle)
         {
             // For example, with _MaxCol 10, Index 23 gives row 2 and column 3.
-            int RowNo = Convert.ToInt32(Index / _MaxCol);
-            int col = Convert.ToInt32(Index % _MaxCol);
+            int RowNo = Index / _MaxCol;
+            int col = Index % _MaxCol;
             // Even rows: a diagonal neighbour below sits at +_MaxCol-1 or +_MaxCol. Odd rows shift
             // this to +_MaxCol or +_MaxCol+1.
             switch (RowNo % 2)
@@ -452,8 +452,7 @@ namespace XNABubbleShoot
         /// </summary>
         private void HelpDraw()
         {
-            int i = HelpTryCase(LevelNo);
-            switch (i)
+            switch (HelpTryCase(LevelNo))
             {
                 default:
                     break;
@@ -689,9 +688,7 @@ namespace XNABubbleShoot
         /// </summary>
         private void HelpUpdate()
         {
-            int i = HelpTryCase(LevelNo);
-
-            switch (i)
+            switch (HelpTryCase(LevelNo))
             {
 
                 default:

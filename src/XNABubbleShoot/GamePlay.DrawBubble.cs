@@ -127,7 +127,7 @@ namespace XNABubbleShoot
                         spriteBatch.Draw(TexBall[25], LPos, null, LocColo, LRot, Vector2(TexBall[25].Height, TexBall[25].Height) / 2, LScale, SpriteEffects.None, 1);
                         break;
                     case (int)AllCommans.BallName.Fire:
-                        // The index goes 0→20→0 over each 40 ticks of CounterSpark, then is
+                        // The index goes 20→0→20 over each 40 ticks of CounterSpark, then is
                         // divided by 6, giving frames 0–3. TexOct needs at least 4 entries.
                         spriteBatch.Draw(TexOct[(Math.Abs(CounterSpark % 40 - 20)) / 6], LPos, null, LocColo, 0, Vector2(TexOct[0].Height, TexOct[0].Height) / 2, 1, SpriteEffects.None, 1);
                         break;
@@ -216,8 +216,7 @@ namespace XNABubbleShoot
                                 
                                 break;
                     case 90: // wrap tron
-                             // Counter 0 is passed here, so a wrapped fish or electric code also
-                             // gets its own overlay. The codes are plain 0–5 for 90–95.
+                             // Codes 90–95 draw the plain codes 0–5 with the code-96 wrap on top.
                              DrawBubbleAt(LColo-90, LPos, LRot, 1, 0);
                              DrawBubbleAt(96, LPos, LRot, 1, 0); break;
                     case 91: 

@@ -319,8 +319,8 @@ namespace XNABubbleShoot
 		}
 
 		/// <summary>
-		/// Returns true for bubble ids drawn at scale 1 when they detach. Every other id is drawn
-		/// at 1.3.
+		/// Returns true for bubble ids drawn at scale 1, in the grid and when they detach. Every
+		/// other id is drawn at 1.3.
 		/// </summary>
 		private bool GotNewImage(int p)
 		{

@@ -157,8 +157,8 @@ namespace XNABubbleShoot
 
             for (int b = 0; b < ListAnimationBomb.Count; b++)
             {
-                // These effect loops pass the list position b as the frame argument, not a
-                // per-effect counter.
+                // These effect loops pass the list position b as Counter, and DrawBubbleAt takes
+                // the frame from that list entry.
                 DrawBubbleAt(ListAnimationBomb[b].Color, (Map.Position + ListAnimationBomb[b].Posi).ToDisplayUnits(),
                        0.0f, 3.0f, b);
             }
@@ -336,7 +336,7 @@ namespace XNABubbleShoot
 
                         // The timer value picks its digit sprite with an offset of one, so a timer
                         // of 1 uses TexNum[0]. The value must be at least 1 and no more than
-                        // TexNum.Count.
+                        // TexNum.Length.
                         spriteBatch.Draw(TexNum[ListBallTimmer[ListVGear[a].VBall.CategoryNo] - 1], (Map.Position + ListVGear[a]._tweenObj.Location).ToDisplayUnits(),
                         null, Color.White, 0, Vector2(TexNum[ListBallTimmer[ListVGear[a].VBall.CategoryNo] - 1].Width, TexNum[ListBallTimmer[ListVGear[a].VBall.CategoryNo] - 1].Height) / 2, 0.5f, SpriteEffects.None, 1);
                     }
@@ -366,7 +366,7 @@ namespace XNABubbleShoot
 
             for (int x = 0; x < FollowedPath.Count; x++)
             {
-                // Each point of the aiming path is drawn as colour 6 at half scale.
+                // Each point of FollowedPath is drawn as colour 6 at half scale.
                 DrawBubbleAt(6, FollowedPath[x].ToDisplayUnits(),
                                     0, 0.5f, 0);
             }

@@ -49,7 +49,7 @@ namespace XNABubbleShoot
 
         int HelpTryCase(int levelNo)
         {
-            // This checks the LevelNo property, not the levelNo parameter. Each listed level maps
+            // This checks the LevelNo field, not the levelNo parameter. Each listed level maps
             // to case 0. Any other level returns its own number, so levels 1 and 2 fall into cases
             // 1 and 2 of HelpTouch.
             if (LevelNo == 12 || LevelNo == 25 || LevelNo == 30 || LevelNo == 40 || LevelNo == 43 || LevelNo == 50 || LevelNo == 57 || LevelNo == 95 || LevelNo == 113 || LevelNo == 137 || LevelNo == 237 || LevelNo == 263)
@@ -133,7 +133,7 @@ namespace XNABubbleShoot
             }
             #endregion
         }
-        private void DrawGameInfo1()
+        private void DrawGameInfoInWorld()
         {
             spriteBatch.Draw(TexBg[0], ConvertUnits.ToDisplayUnits(Vector2(0, -10.6f)), null, Color.White, 0, Vector2(TexBg[0].Width / 2, TexBg[0].Height / 2), 1.6f, SpriteEffects.FlipHorizontally, 1);
             spriteBatch.Draw(TexBg[0], ConvertUnits.ToDisplayUnits(Vector2(0, -8.7f)), null, Color.White, 0, Vector2(TexBg[0].Width / 2, TexBg[0].Height / 2), 1.6f, SpriteEffects.None, 1);
@@ -160,23 +160,21 @@ namespace XNABubbleShoot
         }
         private void DrawProgressBar()
         {
-            float yy = 0;
-            // yy is the filled width in texture pixels, capped at 600. With Star3 = 3000 and
-            // GoScore = 1500 it is 300, the half-way point. If GoScore and Star3 are both integers
-            // the division truncates, so yy stays 0 until the score reaches Star3. A Star3 of zero
-            // divides by zero.
-            yy = (GoScore / Star3) * 600;
+            float fillWidth = 0;
+            // fillWidth is the filled width in texture pixels, capped at 600. With Star3 = 3000 and
+            // GoScore = 1500 it is 300, the half-way point. A Star3 of zero divides by zero.
+            fillWidth = (GoScore / Star3) * 600;
 
             // This clamp keeps the source rectangle from reaching past 600 pixels once the score
             // exceeds the third-star threshold.
             if (GoScore > Star3)
-                yy = 600;
+                fillWidth = 600;
 
             spriteBatch.Draw(StarProg[0], Vector2(400 - 160, 150 - 85), null, Color.White, 0, Vector2(StarProg[0].Width, StarProg[0].Height) / 2, 0.42f, SpriteEffects.None, 1);
             // The source rectangle crops StarProg[1] from the left, so the fill grows rightward
             // from x = 114 as the score rises. The origin uses StarProg[0]'s height, which centres
             // the fill on the frame only when both textures have the same height.
-            spriteBatch.Draw(StarProg[1], Vector2(114, 150 - 85), new Rectangle(0, 0, (int)yy, StarProg[1].Height), Color.White, 0, Vector2(0, StarProg[0].Height) / 2, 0.42f, SpriteEffects.None, 1);
+            spriteBatch.Draw(StarProg[1], Vector2(114, 150 - 85), new Rectangle(0, 0, (int)fillWidth, StarProg[1].Height), Color.White, 0, Vector2(0, StarProg[0].Height) / 2, 0.42f, SpriteEffects.None, 1);
 
             // The markers use fixed x positions 233, 293 and 353 whatever the threshold values
             // are. Each one switches from the empty to the filled texture once GoScore reaches its
@@ -206,19 +204,18 @@ namespace XNABubbleShoot
                 spriteBatch.Draw(StarProg[3], Vector2(233, 150 - 85), null, Color.White, 0, Vector2(0, StarProg[3].Height / 2), 0.4f, SpriteEffects.None, 1);
             }
         }
-        private void DrawProgressBar1()
+        private void DrawProgressBarInWorld()
         {
-            float yy = 0;
-            // This is the same fill width as in DrawProgressBar, with the same truncation and the
-            // same divide-by-zero edge.
-            yy = (GoScore / Star3) * 600;
+            float fillWidth = 0;
+            // This is the same fill width as in DrawProgressBar, with the same divide-by-zero edge.
+            fillWidth = (GoScore / Star3) * 600;
 
             if (GoScore > Star3)
-                yy = 600;
+                fillWidth = 600;
 
             float b = .3f;
             spriteBatch.Draw(StarProg[0], ConvertUnits.ToDisplayUnits(Vector2(0, -8.8f + b)), null, Color.White, 0, Vector2(StarProg[0].Width, StarProg[0].Height) / 2, 1, SpriteEffects.None, 1);
-            spriteBatch.Draw(StarProg[1], ConvertUnits.ToDisplayUnits(Vector2(-3, -8.8f + b)), new Rectangle(0, 0, (int)yy, StarProg[1].Height), Color.White, 0, Vector2(0, StarProg[0].Height) / 2, 1, SpriteEffects.None, 1);
+            spriteBatch.Draw(StarProg[1], ConvertUnits.ToDisplayUnits(Vector2(-3, -8.8f + b)), new Rectangle(0, 0, (int)fillWidth, StarProg[1].Height), Color.White, 0, Vector2(0, StarProg[0].Height) / 2, 1, SpriteEffects.None, 1);
 
             // Each star marker is placed along the bar by its share of the top score
             Vector2 star3Pos = ConvertUnits.ToDisplayUnits(Vector2(-3.2f + (Star3 / Star3) * 6, -8.8f + b));

@@ -92,7 +92,7 @@ namespace XNABubbleShoot
         /// </summary>
         private void UpdateRemoveDisjoint()
         {
-            List<int> ListAtTop = new List<int>();
+            List<int> ListDisconnected = new List<int>();
             List<int> ListProtected = new List<int>();
             for (int i = 0; i < ListPet.Count; i++)
             {
@@ -124,14 +124,14 @@ namespace XNABubbleShoot
                     }
                 }
             }
-            // ListAtTop starts as every coloured ball. Protected balls are taken out below, so
-            // what remains is the disconnected set.
+            // ListDisconnected starts as every coloured ball. Protected balls are taken out below,
+            // so what remains is the disconnected set.
             for (int i = 0; i < ListBall.Count; i++)
             {
                 if (ListBall[i]._Colour != -1)
                 {
-                    if (!ListAtTop.Contains(i))
-                        ListAtTop.Add(i);
+                    if (!ListDisconnected.Contains(i))
+                        ListDisconnected.Add(i);
                 }
             }
             // Seeds the connected set with coloured balls in the first row (indices 0 to _MaxCol -
@@ -164,11 +164,11 @@ namespace XNABubbleShoot
                     }
                 }
             }
-            for (int i = 0; i < ListAtTop.Count; i++)
+            for (int i = 0; i < ListDisconnected.Count; i++)
             {
-                if (ListProtected.Contains(ListAtTop[i]))
+                if (ListProtected.Contains(ListDisconnected[i]))
                 {
-                    ListAtTop.RemoveAt(i);
+                    ListDisconnected.RemoveAt(i);
                     i--;
                 }
             }
@@ -177,9 +177,9 @@ namespace XNABubbleShoot
             // reaches.
             if (MatchCount > 2)
             {
-                if (ListAtTop.Count + MatchCount > 9)
+                if (ListDisconnected.Count + MatchCount > 9)
                 {
-                    StructEncour.EnType = (ListAtTop.Count + MatchCount - 9) / 5;
+                    StructEncour.EnType = (ListDisconnected.Count + MatchCount - 9) / 5;
                     if (StructEncour.EnType > 5)
                         StructEncour.EnType = 5;
                     StructEncour.EnColor = 1;
@@ -191,27 +191,27 @@ namespace XNABubbleShoot
                     AudioManager.PlaySound("clap1");
                 }
             }
-            for (int i = 0; i < ListAtTop.Count; i++)
+            for (int i = 0; i < ListDisconnected.Count; i++)
             {
-                if (ListBall[ListAtTop[i]].Scale != 1)
+                if (ListBall[ListDisconnected[i]].Scale != 1)
                 {
-                    StructBallProp = ListBall[ListAtTop[i]];
+                    StructBallProp = ListBall[ListDisconnected[i]];
                     StructBallProp.Scale = 1;
-                    ListBall[ListAtTop[i]] = StructBallProp;
+                    ListBall[ListDisconnected[i]] = StructBallProp;
                 }
                 // Copies the ball into ListBeforeDisjoint before its colour is cleared, so the
                 // drop still knows what it looked like.
-                ListBeforeDisjoint.Add(ListBall[ListAtTop[i]]);
+                ListBeforeDisjoint.Add(ListBall[ListDisconnected[i]]);
 
-                CheckBallPropBeforeBlast(ListAtTop[i]);
+                CheckBallPropBeforeBlast(ListDisconnected[i]);
 
                 // The shell state is reset before the colour change, so a cleared slot keeps no
                 // shell.
-                StructBallProp = ListBall[ListAtTop[i]];
+                StructBallProp = ListBall[ListDisconnected[i]];
                 StructBallProp.ShellState = 0;
-                ListBall[ListAtTop[i]] = StructBallProp;
-                ChangeBallColor(ListAtTop[i], -1);
-                IsBallWithTimmer(ListAtTop[i]);
+                ListBall[ListDisconnected[i]] = StructBallProp;
+                ChangeBallColor(ListDisconnected[i], -1);
+                DetachBallTimmer(ListDisconnected[i]);
             }
             checkDisjoint = false;
 
@@ -410,7 +410,7 @@ namespace XNABubbleShoot
                         ListScore.Add(GetScore(ScoreMeter, Map.Position + ListBall[ListPerformMatch[i]].OffSet, 0.8f, 6));
                         ListAnimationBlast.Add(GetAnimate(ListBall[ListPerformMatch[i]]._Colour, ListBall[ListPerformMatch[i]].OffSet, -1, 1));
                         ChangeBallColor(ListPerformMatch[i], -1);
-                        IsBallWithTimmer(ListPerformMatch[i]);
+                        DetachBallTimmer(ListPerformMatch[i]);
                     }
                     UpdateCheckBirdIsFree();
                     // Setting checkDisjoint makes the next pass run the disconnected-ball removal
@@ -476,29 +476,29 @@ namespace XNABubbleShoot
         /// </summary>
         private List<int> PerformMatch(int LIndex)
         {
-            List<int> temp = new List<int>();
-            temp.Add(LIndex);
-            for (int cim = 0; cim < temp.Count; cim++)
+            List<int> cluster = new List<int>();
+            cluster.Add(LIndex);
+            for (int i = 0; i < cluster.Count; i++)
             {
                 for (int a = 0; a < 6; a++)
                 {
                     // Indices at or beyond ListBall.Count are still listed but not expanded.
-                    if (temp[cim] < ListBall.Count)
+                    if (cluster[i] < ListBall.Count)
                     {
-                        if (ListBall[temp[0]]._Colour == ListBall[temp[cim]].Colour[a] && !temp.Contains(ListBall[temp[cim]].Links[a] + temp[cim]))
+                        if (ListBall[cluster[0]]._Colour == ListBall[cluster[i]].Colour[a] && !cluster.Contains(ListBall[cluster[i]].Links[a] + cluster[i]))
                         {
-                            temp.Add(ListBall[temp[cim]].Links[a] + temp[cim]);
+                            cluster.Add(ListBall[cluster[i]].Links[a] + cluster[i]);
                         }
-                        else if (17 == ListBall[temp[cim]].Colour[a] && !temp.Contains(ListBall[temp[cim]].Links[a] + temp[cim]))
+                        else if (17 == ListBall[cluster[i]].Colour[a] && !cluster.Contains(ListBall[cluster[i]].Links[a] + cluster[i]))
                         {
-                            temp.Add(ListBall[temp[cim]].Links[a] + temp[cim]);
+                            cluster.Add(ListBall[cluster[i]].Links[a] + cluster[i]);
                         }
 
                     }
                 }
             }
 
-            return temp;
+            return cluster;
         }
     }
 }

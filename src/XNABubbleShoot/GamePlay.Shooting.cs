@@ -540,7 +540,7 @@ namespace XNABubbleShoot
 
         /// <summary>
         /// Shots whose upward speed is under 10 (sp * sin &gt; -10) are dropped, which rejects flat
-        /// aims. For example, with sp = 20 the angle must be steeper than 30 degrees above
+        /// aims. For example, with sp = 25 the angle must be steeper than about 23.6 degrees above
         /// horizontal.
         /// </summary>
         void TriggerShooter(float LoAngle)
@@ -731,7 +731,7 @@ namespace XNABubbleShoot
                     }
                     return LocalList[ran.Next(0, LocalList.Count)];
                 case 3://Blocking a match, provide needed match wants color to user
-                    // Up to 5 distinct colours from the last 8 columns' worth of cells that
+                    // Up to 5 distinct colours from the last 8 rows' worth of cells that
                     // already have a matching neighbour group.
                     for (int i = ListBall.Count - 1; i > ListBall.Count - 8 * _MaxCol && i >= 0; i--)
                     {

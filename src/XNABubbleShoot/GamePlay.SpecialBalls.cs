@@ -86,13 +86,13 @@ namespace XNABubbleShoot
                     // The strip animation is placed at x = 0 on the row's own y, so it spans the
                     // full row.
                     ListAnimationElectric.Add(GetAnimate(111, Vector2(0, ListBall[firstIndex].OffSet.Y), 0,1));
-                    for (int tIndex2 = firstIndex; tIndex2 < firstIndex + _MaxCol; tIndex2++)
+                    for (int cell = firstIndex; cell < firstIndex + _MaxCol; cell++)
                     {
                         // Empty cells (-1) are skipped so that BlastAt never spawns a falling ball
                         // or adds to the popped count for a hole.
-                        if (ListBall[tIndex2]._Colour != -1)
+                        if (ListBall[cell]._Colour != -1)
                         {
-                            BlastAt(tIndex2);
+                            BlastAt(cell);
                       
                         }
                      
@@ -878,7 +878,7 @@ namespace XNABubbleShoot
             StructBallProp = ListBall[Blast];
             StructBallProp.ShellState = 0;
             ListBall[Blast] = StructBallProp;
-            IsBallWithTimmer(Blast);
+            DetachBallTimmer(Blast);
             BubblePopped = Point(BubblePopped.X + 1, BubblePopped.Y);
         }
         /// <summary>
@@ -896,7 +896,7 @@ namespace XNABubbleShoot
             }
             else if (ListBallWithTimmer.Contains(LIndex))
             {
-                IsBallWithTimmer(LIndex);
+                DetachBallTimmer(LIndex);
             }
             else if (ListBall[LIndex].ShellState == 3 && ListBall[LIndex]._Colour == (int)AllCommans.BallName.EmptyShell)
             {
@@ -913,7 +913,7 @@ namespace XNABubbleShoot
         /// Detaches a ball from its timer group (CategoryNo -1 means none) and drops it from the
         /// timer list.
         /// </summary>
-        void IsBallWithTimmer(int LIndex)
+        void DetachBallTimmer(int LIndex)
         {
             if (ListBall[LIndex].CategoryNo != -1)
             {

@@ -339,7 +339,7 @@ namespace XNABubbleShoot
 					// The ball is copied into ListBeforeDisjoint before its colour is cleared to
 					// -1, so the original data stays available.
 					ChangeBallColor (i, -1);
-					IsBallWithTimmer (i);
+					DetachBallTimmer (i);
 				}
 			}
 		}
@@ -474,7 +474,7 @@ namespace XNABubbleShoot
 		private void GearWorking(int Color,int CurrentIndex, int FinalIndex)
 		{
 			// A move is skipped when either index is past the end of the list or the target is a
-			// gear. The ball is still dropped from the timer list.
+			// gear. Otherwise the ball leaves the timer list, even a gear that does not move.
 			if (FinalIndex < ListBall.Count && CurrentIndex < ListBall.Count&&ListBall[FinalIndex]._Colour!=(int)AllCommans.BallName.GearBall) {
 				if (ListBallWithTimmer.Contains (CurrentIndex)) {
 					ListBallWithTimmer.Remove (CurrentIndex);
