@@ -43,9 +43,9 @@ namespace XNABubbleShoot
                 else
                 {
                     // Even stage numbers past the table go to the LevelNew set. For example, with
-                    // ArrangeLevel holding 250 entries, stage 252 becomes 252 / 2 = 126, then
-                    // 1126, which loads LevelNew126. Stage 251 is odd and becomes 251 / 2 + 1 =
-                    // 126 instead, which loads LevelPP172.
+                    // ArrangeLevel holding 400 entries, stage 402 becomes 402 / 2 = 201, then
+                    // 1201, which loads LevelNew201. Stage 401 is odd and becomes 401 / 2 + 1 =
+                    // 201 instead, which loads LevelPP275.
                     LN = LN / 2;
                     LN = 1000 + LN;
                 }

@@ -139,7 +139,7 @@ namespace XNABubbleShoot
             // Sums the 24 entries from initialNumber_of_page (6 rows times 4 columns). Example:
             // page 2 has initialNumber_of_page 24 and sums starList[24] to starList[47]. starList
             // must hold at least initialNumber_of_page + 24 entries.
-            for (int i = initialNumber_of_page + 1; i < initialNumber_of_page + 1 + 24; i++)
+            for (int i = initialNumber_of_page + 1; i < initialNumber_of_page + 1 + NumberOfRow * NumberOfColoumn; i++)
             {
                 star_per_chapter = star_per_chapter + MainPage.starList[i - 1];
             }
@@ -234,10 +234,10 @@ namespace XNABubbleShoot
 
                         // Level number for this cell, counting from 1. Example: page index 1, row
                         // 2, column 3 gives 24 + 8 + 3 + 1 = 36.
-                        temp = pageNo * NumberOfRow * NumberOfColoumn + (NumberOfColoumn * i + j + 1);
+                        levelNumber = pageNo * NumberOfRow * NumberOfColoumn + (NumberOfColoumn * i + j + 1);
 
-                        str1 = Convert.ToString(temp);
-                        lengthOfInt = str1.Length;
+                        levelText = Convert.ToString(levelNumber);
+                        lengthOfInt = levelText.Length;
 
                         // A stored level of 0 is raised to 1 so the first level is always drawn as
                         // playable.
@@ -247,15 +247,15 @@ namespace XNABubbleShoot
                         }
                         // The cells go in increasing level order, so the first number past
                         // Max_Level ends the whole draw, including any later pages.
-                        if (temp > Max_Level)
+                        if (levelNumber > Max_Level)
                         {
                             return;
                         }
                         // Any level up to actualLevel is unlocked. The current one gets the
                         // bouncing texture and no number or stars.
-                        if (LevelPage.actualLevel >= temp)
+                        if (LevelPage.actualLevel >= levelNumber)
                         {
-                            if (LevelPage.actualLevel == temp)
+                            if (LevelPage.actualLevel == levelNumber)
                             {
                                 spriteBatch.Draw(
                                     _textures[0],
@@ -271,30 +271,30 @@ namespace XNABubbleShoot
                                    levelButtonPosition,
                                    null,
                                    Color.White);
-                                spriteBatch.DrawString(GameScreen.gameFont, str1,
+                                spriteBatch.DrawString(GameScreen.gameFont, levelText,
                                     levelButtonPosition +
                                         new Vector2(
-                                            (button_width - 0.5f * GameScreen.gameFont.MeasureString(str1).X) / 2, 20),
+                                            (button_width - 0.5f * GameScreen.gameFont.MeasureString(levelText).X) / 2, 20),
                                     Color.White, 0.0f,
                                     new Vector2(0, 0), 0.5f,
                                     SpriteEffects.None, 0.0f);
-                                // starList is indexed from zero, so level temp reads entry temp -
-                                // 1. Values other than 1, 2 or 3 draw no star overlay.
-                                if (MainPage.starList[temp-1] == 1)
+                                // starList is indexed from zero, so level levelNumber reads entry
+                                // levelNumber - 1. Values other than 1, 2 or 3 draw no star overlay.
+                                if (MainPage.starList[levelNumber-1] == 1)
                                 {
                                     spriteBatch.Draw(_textures[6],
                                         levelButtonPosition,
                                         null,
                                         Color.White);
                                 }
-                                else if (MainPage.starList[temp - 1] == 2)
+                                else if (MainPage.starList[levelNumber - 1] == 2)
                                 {
                                     spriteBatch.Draw(_textures[7],
                                         levelButtonPosition,
                                         null,
                                         Color.White);
                                 }
-                                else if (MainPage.starList[temp - 1] == 3)
+                                else if (MainPage.starList[levelNumber - 1] == 3)
                                 {
                                     spriteBatch.Draw(_textures[8],
                                        levelButtonPosition,
@@ -327,8 +327,8 @@ namespace XNABubbleShoot
         int button_height = 90, button_width = 90;
         int xGapBetweenButtons = 15, yGapBetweenButtons = 15;
         int ygap = 90;
-        int temp;
-        string str1;
+        int levelNumber;
+        string levelText;
         int lengthOfInt;
         Vector2 levelButtonPosition;
 
@@ -354,24 +354,24 @@ namespace XNABubbleShoot
                            case 7:temp=""+ListItem[WorkingIndex].Rotation;break;
                            case 8:temp="Add";break;
                            case 9:temp="M/U";break;
-                           case 10:temp=" "+ListItem[WorkingIndex].Vissile;break;
+                           case 10:temp=" "+ListItem[WorkingIndex].TweenIndex;break;
                            case 11:if(freeDragWorking){temp=" T";}else{temp="F";}break;
                            default:temp="";break;
                         }
                     return temp;
                }
 
-        void DrawStar(Vector2 Pos,int str)
+        void DrawStar(Vector2 Pos,int stars)
         {
             // A value of 2 or more draws the two outer stars, and 1 or 3 draws the middle one. So
             // 1 draws one star, 2 draws two and 3 draws three. Offsets are in physics units and
             // are turned into pixels.
-            if (str > 1)
+            if (stars > 1)
             {
                 spriteBatch.Draw(star, Pos + FarseerPhysics.ConvertUnits.ToDisplayUnits(-0.7f, 0.7f), null, Color.White, 0, new Vector2(star.Width, star.Height) / 2, 1, SpriteEffects.None, 1);
                 spriteBatch.Draw(star, Pos + FarseerPhysics.ConvertUnits.ToDisplayUnits(0.5f, 0.7f), null, Color.White, 0, new Vector2(star.Width, star.Height) / 2, 1, SpriteEffects.None, 1);
             }
-            if(str == 1 || str == 3)
+            if(stars == 1 || stars == 3)
                 spriteBatch.Draw(star, Pos + FarseerPhysics.ConvertUnits.ToDisplayUnits(-0.1f, .8f), null, Color.White, 0, new Vector2(star.Width, star.Height) / 2, 1, SpriteEffects.None, 1);
         }
 
@@ -481,7 +481,7 @@ namespace XNABubbleShoot
             if (isTap)
             {
                 // First rejects taps outside the whole grid and clears the pending tap.
-                if (screenManager.checkPointsForMonoCamera(new Rectangle(Convert.ToInt32(xGap), Convert.ToInt32(ygap), Convert.ToInt32(Device_Width - 2 * xGap), Convert.ToInt32(button_height * NumberOfRow + yGapBetweenButtons * (NumberOfRow - 1))
+                if (screenManager.checkPointsForMonoCamera(new Rectangle(xGap, ygap, Device_Width - 2 * xGap, button_height * NumberOfRow + yGapBetweenButtons * (NumberOfRow - 1)
                     ), tappingPosition))
                 {
                     // layering buttons
@@ -1274,7 +1274,7 @@ namespace XNABubbleShoot
             public Vector2 Scale;
             public int Origin;
             public float Rotation;
-            public int Vissile; // vissile -> tweenIndex
+            public int TweenIndex;
         }
 
         private List<Item> ListItem = new List<Item>();
@@ -1336,7 +1336,7 @@ namespace XNABubbleShoot
             StructItem.Scale = LScale;
             StructItem.Origin = LOrigin;
             StructItem.Rotation = LRot;
-            StructItem.Vissile = tweenIndex;
+            StructItem.TweenIndex = tweenIndex;
             return StructItem;
         }
 
