@@ -131,13 +131,13 @@ namespace XNABubbleShoot
         /// Backed by static ScreenManager fields, so every screen reads and writes the same gesture
         /// and mouse state.
         /// </summary>
-        public GestureSample gesture { get { return ScreenManager.gesture1; } protected set { ScreenManager.gesture1 = value; } }
-        public MouseState MouseState { get { return ScreenManager.mouseState1; } protected set { ScreenManager.mouseState1 = value; } }
+        public GestureSample gesture { get { return ScreenManager.currentGesture; } protected set { ScreenManager.currentGesture = value; } }
+        public MouseState MouseState { get { return ScreenManager.currentMouseState; } protected set { ScreenManager.currentMouseState = value; } }
         #endregion
         #region Initialize the Device Width and Device Height
         /// <summary>
-        /// Fixed 480x800 layout size, used for ad rectangles no matter what the real screen size
-        /// is.
+        /// Fixed 480x800 layout size that screens lay out and place their ads in, no matter what
+        /// the real screen size is.
         /// </summary>
         public int Device_Width { get { return 480; } }
         public int Device_Height { get { return 800; } }
@@ -218,8 +218,8 @@ namespace XNABubbleShoot
 
         #region Method for Initialising Vector2
         /// <summary>
-        /// Reuses the static vect field like Rectangle() does; each call overwrites the previous
-        /// result, so pass the returned value along right away.
+        /// Reuses the static vect field like Rectangle() does; Vector2 is a struct, so callers get a
+        /// copy that later calls do not change.
         /// </summary>
         public Vector2 Vector2(float x, float y)
         {

@@ -258,7 +258,7 @@ namespace XNABubbleShoot
                     {
                         // Levels stop at 400; going past it shows the game-complete dialog and
                         // does not advance.
-                        if (GamePlay.LevelNo < 400) 
+                        if (GamePlay.LevelNo < LevelPage.Max_Level) 
                         {
                             GamePlay.LevelNo++;
                             // The screen is swapped before GamePlay is reinitialized, so the new

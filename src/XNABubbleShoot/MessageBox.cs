@@ -161,23 +161,14 @@ namespace XNABubbleShoot
         /// </summary>
         public void updtion(int updationValue)
         {
-            const int iValue = 0;
-            const int iValue0 = 2;
-            const int iValue1 = 1;
-            const bool flag = true;
             switch (updationValue)
             {
-                case iValue:
-                    bool flag1 = GamePlay.isGameSummaryPage;
-                    if (flag1)
+                case 0:
+                    if (GamePlay.isGameSummaryPage)
                     {
-                        bool flag2 = flag1 == flag;
-                        if (flag2)
-                        {
-                            // Closes this dialog first, then shows the summary screen.
-                            screenManager.swapScreen();
-                            screenManager.setCurrentScreen(GameSummary.Instance, true, false);
-                        }
+                        // Closes this dialog first, then shows the summary screen.
+                        screenManager.swapScreen();
+                        screenManager.setCurrentScreen(GameSummary.Instance, true, false);
                     }
                     else
                     {
@@ -185,7 +176,7 @@ namespace XNABubbleShoot
                     }
                     return;
 
-                case iValue0:
+                case 2:
 
                     // Closes the dialog before GamePlay is reinitialised, so the level restarts
                     // behind it.
@@ -193,7 +184,7 @@ namespace XNABubbleShoot
                     GamePlay.Instance.ReInitialize( );
                     return;
 
-                case iValue1:
+                case 1:
 
                     screenManager.setCurrentScreen(MainPage.Instance, false, false);
                     return;

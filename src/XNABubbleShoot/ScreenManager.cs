@@ -40,10 +40,10 @@ namespace XNABubbleShoot
         public SpriteBatch spriteBatch;
         public static SpriteFont GameFont;
 		public static SpriteFont ArialFont;
-        public static GestureSample gesture1;
+        public static GestureSample currentGesture;
         public Texture2D blank;
         public static Texture2D massageBox;
-        public static MouseState mouseState1;
+        public static MouseState currentMouseState;
         public TweenManager tweenManager;
         public static GameScreen updateableGameScreen;
         public static GameScreen drawableGameScreen;
@@ -329,7 +329,7 @@ namespace XNABubbleShoot
         public void EndMonoDraw()
         {
             spriteBatch.End();
-            spriteBatch.Begin(SpriteSortMode.Deferred, null, null, null, null, null, (Matrix)_GameCamera.View);
+            spriteBatch.Begin(SpriteSortMode.Deferred, null, null, null, null, null, _GameCamera.View);
         }
 
         internal BitmapFont _bitmap_Font;
@@ -394,7 +394,7 @@ namespace XNABubbleShoot
         public int U = 0, V = 0, W = 0, X = 0, Y = 0, Z = 0;
 
 
-        private Rectangle[] ButtonRect1 = 
+        private Rectangle[] DevelopToolButtons = 
         {
             new Rectangle(0,740,35,34),
             new Rectangle(0,775,35,35),
@@ -414,7 +414,7 @@ namespace XNABubbleShoot
             new Rectangle(200,740,35,34),
             new Rectangle(200,775,35,35)
         };
-        private void ButtonRect1Action(int i)
+        private void DevelopToolButtonAction(int i)
         {
             switch (i)
             {
@@ -470,39 +470,39 @@ namespace XNABubbleShoot
             switch (p)
             {
                 case 0:
-                    for (int i = 0; i < ButtonRect1.GetLength(0); i++)
-                        if (checkPoints(ButtonRect1[i]))
-                            ButtonRect1Action(i);
+                    for (int i = 0; i < DevelopToolButtons.GetLength(0); i++)
+                        if (checkPoints(DevelopToolButtons[i]))
+                            DevelopToolButtonAction(i);
                     break;
                 case 1:
                     spriteBatch.Begin();
-                    for (int i = 0; i < ButtonRect1.GetLength(0); i++)
+                    for (int i = 0; i < DevelopToolButtons.GetLength(0); i++)
                     {
 
-                        spriteBatch.Draw(blank, ButtonRect1[i], Color.Red *0.2f);
+                        spriteBatch.Draw(blank, DevelopToolButtons[i], Color.Red *0.2f);
 
                         switch (i)
                         {
                             case 0:
-                                spriteBatch.DrawString(ArialFont, "U V W X Y Z", new Vector2(ButtonRect1[i].X, ButtonRect1[i].Y - 10), Color.Black);
+                                spriteBatch.DrawString(ArialFont, "U V W X Y Z", new Vector2(DevelopToolButtons[i].X, DevelopToolButtons[i].Y - 10), Color.Black);
                                 break;
                             case 1:
-                                spriteBatch.DrawString(ArialFont, U.ToString(), new Vector2(ButtonRect1[i].X, ButtonRect1[i].Y - 10), Color.Black);
+                                spriteBatch.DrawString(ArialFont, U.ToString(), new Vector2(DevelopToolButtons[i].X, DevelopToolButtons[i].Y - 10), Color.Black);
                                 break;
                             case 3:
-                                spriteBatch.DrawString(ArialFont, V.ToString(), new Vector2(ButtonRect1[i].X, ButtonRect1[i].Y - 10), Color.Black);
+                                spriteBatch.DrawString(ArialFont, V.ToString(), new Vector2(DevelopToolButtons[i].X, DevelopToolButtons[i].Y - 10), Color.Black);
                                 break;
                             case 5:
-                                spriteBatch.DrawString(ArialFont, W.ToString(), new Vector2(ButtonRect1[i].X, ButtonRect1[i].Y - 10), Color.Black);
+                                spriteBatch.DrawString(ArialFont, W.ToString(), new Vector2(DevelopToolButtons[i].X, DevelopToolButtons[i].Y - 10), Color.Black);
                                 break;
                             case 7:
-                                spriteBatch.DrawString(ArialFont, X.ToString(), new Vector2(ButtonRect1[i].X, ButtonRect1[i].Y - 10), Color.Black);
+                                spriteBatch.DrawString(ArialFont, X.ToString(), new Vector2(DevelopToolButtons[i].X, DevelopToolButtons[i].Y - 10), Color.Black);
                                 break;
                             case 9:
-                                spriteBatch.DrawString(ArialFont, Y.ToString(), new Vector2(ButtonRect1[i].X, ButtonRect1[i].Y - 10), Color.Black);
+                                spriteBatch.DrawString(ArialFont, Y.ToString(), new Vector2(DevelopToolButtons[i].X, DevelopToolButtons[i].Y - 10), Color.Black);
                                 break;
                             case 11:
-                                spriteBatch.DrawString(ArialFont, Z.ToString(), new Vector2(ButtonRect1[i].X, ButtonRect1[i].Y - 10), Color.Black);
+                                spriteBatch.DrawString(ArialFont, Z.ToString(), new Vector2(DevelopToolButtons[i].X, DevelopToolButtons[i].Y - 10), Color.Black);
                                 break;
                         }
 
@@ -590,16 +590,9 @@ namespace XNABubbleShoot
 
         public void setCurrentScreen(GameScreen ScreenInstance, bool isPreviousScreenFaded = false, bool isWordListAlwaysUpdates = false)
         {
-            bool isFaded = true;
             if (isPreviousScreenFaded)
             {
-
-                switch (isPreviousScreenFaded == isFaded)
-                {
-                    case true:
-                        fadedGameScreen = drawableGameScreen;
-                        break;
-                }
+                fadedGameScreen = drawableGameScreen;
             }
             else
             {
@@ -613,7 +606,6 @@ namespace XNABubbleShoot
                     ScreenInstance.LoadContent();
                     updateableGameScreen = ScreenInstance;
                     updateableGameScreen.Initialize();
-                    int count = updateableGameScreen.wordsList.Count;
                 }
 
             DrawHand = false;
@@ -655,7 +647,7 @@ namespace XNABubbleShoot
 
         public bool checkPointsinWorld(Rectangle WorldrectangleName)
         {
-            Point point = new Point() { X = (int)(_GameCamera.ConvertScreenToWorld(gesture1.Position).X * 100), Y = (int)(_GameCamera.ConvertScreenToWorld(gesture1.Position).Y * 100) };
+            Point point = new Point() { X = (int)(_GameCamera.ConvertScreenToWorld(currentGesture.Position).X * 100), Y = (int)(_GameCamera.ConvertScreenToWorld(currentGesture.Position).Y * 100) };
             if (WorldrectangleName.Contains(point))
             {
                 return true;
@@ -668,7 +660,7 @@ namespace XNABubbleShoot
         public bool checkPoints(Rectangle rectangleName)
         {
 
-            Vector2 tappingPos = gesture1.Position;
+            Vector2 tappingPos = currentGesture.Position;
             if (rectangleName.Contains(Convert.ToInt32(tappingPos.X), Convert.ToInt32(tappingPos.Y)))
                 return true;
             else
@@ -677,7 +669,7 @@ namespace XNABubbleShoot
 
         public bool checkPoints(Vector2 vectorName, int assets_Width, int assets_height)
         {
-            Vector2 tappingPos = gesture1.Position;
+            Vector2 tappingPos = currentGesture.Position;
             if (tappingPos.X > vectorName.X && tappingPos.X < vectorName.X + assets_Width && tappingPos.Y > vectorName.Y &&
                 tappingPos.Y < vectorName.Y + assets_height)
             {
@@ -689,10 +681,7 @@ namespace XNABubbleShoot
 
         public bool checkPoints(Rectangle rectangleName, Vector2 tappingPos)
         {
-            Vector2 gesturePos = tappingPos;
-
-
-            if (rectangleName.Contains((int)gesturePos.X, (int)gesturePos.Y))
+            if (rectangleName.Contains((int)tappingPos.X, (int)tappingPos.Y))
                 return true;
             else
                 return false;
@@ -703,7 +692,7 @@ namespace XNABubbleShoot
         public bool checkPointsForMonoCamera(Rectangle rectangleName)
         {
 
-            Vector2 tappingPos = _mono_camera.ScreenToWorld(gesture1.Position);
+            Vector2 tappingPos = _mono_camera.ScreenToWorld(currentGesture.Position);
             if (rectangleName.Contains(Convert.ToInt32(tappingPos.X), Convert.ToInt32(tappingPos.Y)))
                 return true;
             else
@@ -712,7 +701,7 @@ namespace XNABubbleShoot
 
         public bool checkPointsForMonoCamera(Vector2 vectorName, int assets_Width, int assets_height)
         {
-            Vector2 tappingPos = _mono_camera.ScreenToWorld(gesture1.Position);
+            Vector2 tappingPos = _mono_camera.ScreenToWorld(currentGesture.Position);
             if (tappingPos.X > vectorName.X && tappingPos.X < vectorName.X + assets_Width && tappingPos.Y > vectorName.Y && tappingPos.Y < vectorName.Y + assets_height)
             {
                 return true;
@@ -967,7 +956,7 @@ namespace XNABubbleShoot
             }
             foreach (XElement element in languageManagerDocument.Descendants("GamePage"))
             {
-                Game_Name = Convert.ToString(element.Attribute("AppName").Value);
+                Game_Name = element.Attribute("AppName").Value;
             }
         }
 
@@ -1013,7 +1002,7 @@ namespace XNABubbleShoot
             }
             foreach (XElement element in languageManagerDocument.Descendants("GamePage"))
             {
-                Game_Name = Convert.ToString(element.Attribute("AppName").Value);
+                Game_Name = element.Attribute("AppName").Value;
             }
         }
 
@@ -1028,16 +1017,16 @@ namespace XNABubbleShoot
         /// </summary>
         public void readXml()
         {
-            foreach (XElement element in languageManagerDocument.Descendants(Convert.ToString(updateableGameScreen.GetType().Name)))
+            foreach (XElement element in languageManagerDocument.Descendants(updateableGameScreen.GetType().Name))
             {
                 updateableGameScreen.wordsList.Clear();
-                updateableGameScreen.wordsList = Convert.ToString(element.Attribute("Texts").Value).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                updateableGameScreen.wordsList = element.Attribute("Texts").Value.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                 updateableGameScreen.wordsList.Capacity = updateableGameScreen.wordsList.Count;
                 foreach (XElement xElement in launguageDocument.Descendants("vimapTag"))
                 {
                     for (int i = 0; i < updateableGameScreen.wordsList.Count; i++)
                     {
-                        updateableGameScreen.wordsList[i] = Convert.ToString(xElement.Attribute(updateableGameScreen.wordsList[i]).Value);
+                        updateableGameScreen.wordsList[i] = xElement.Attribute(updateableGameScreen.wordsList[i]).Value;
 
                         if (updateableGameScreen.wordsList[i].Contains("AppName"))
                         {
@@ -1062,7 +1051,7 @@ namespace XNABubbleShoot
 
                 wordsList.Clear();
 
-                wordsList = Convert.ToString(element.Attribute("Texts").Value).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                wordsList = element.Attribute("Texts").Value.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
 
 
                 wordsList.Capacity = wordsList.Count;
@@ -1070,7 +1059,7 @@ namespace XNABubbleShoot
                 {
                     for (int i = 0; i < wordsList.Count; i++)
                     {
-                        wordsList[i] = Convert.ToString(xElement.Attribute(wordsList[i]).Value);
+                        wordsList[i] = xElement.Attribute(wordsList[i]).Value;
                         if (wordsList[i].Contains("AppName"))
                         {
                             wordsList[i] = wordsList[i].Replace("AppName", ScreenManager.Game_Name);

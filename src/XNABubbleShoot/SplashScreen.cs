@@ -126,23 +126,22 @@ namespace XNABubbleShoot
             AudioManager.LoadMusic(screenManager.screenManagerContent);
             Logo = LoadAsset<Texture2D>("logo");
             background = screenManager.LoadImageFromAssetFolder("Splash.jpg");
-            new SpriteReader.PList();
-            SpriteReader.PList pList = new SpriteReader.PList();
+            SpriteReader.PList frames;
             // Each frame is registered under its name with ".png" removed, so "logo12.png" becomes
             // "logo12". Draw and Xml_Animation look sprites up by these keys.
-            string[] array = new string[]{ "firebubble.xml", "flash_bubble.xml" };
-            for (int i = 0; i < array.Length; i++)
+            string[] plistFiles = new string[]{ "firebubble.xml", "flash_bubble.xml" };
+            for (int i = 0; i < plistFiles.Length; i++)
             {
-                SpriteReader.PList pList2 = new SpriteReader.PList();
-                pList2.Load(array[i]);
-                pList = (SpriteReader.PList)pList2["frames"];
-                foreach (KeyValuePair<string, object> current in pList)
+                SpriteReader.PList sheet = new SpriteReader.PList();
+                sheet.Load(plistFiles[i]);
+                frames = (SpriteReader.PList)sheet["frames"];
+                foreach (KeyValuePair<string, object> entry in frames)
                 {
-                    string key = current.Key.Replace(".png", "");
-                    SpriteReader.PList pList3 = (SpriteReader.PList)pList[current.Key];
-                    string value = (string)pList3["frame"];
-                    bool value2 = (bool)pList3["rotated"];
-                    GamePlay.Instance._sprites.Add(key, new SpriteReader.SpriteFrame(value, value2, false));
+                    string key = entry.Key.Replace(".png", "");
+                    SpriteReader.PList frameDict = (SpriteReader.PList)frames[entry.Key];
+                    string frame = (string)frameDict["frame"];
+                    bool rotated = (bool)frameDict["rotated"];
+                    GamePlay.Instance._sprites.Add(key, new SpriteReader.SpriteFrame(frame, rotated, false));
                 }
             }
             // Image loading runs off the game thread so Draw and Update keep running. Update waits
