@@ -488,9 +488,9 @@ namespace XNABubbleShoot
             SpriteReader.PList MyPlist = new SpriteReader.PList();
             MyPlist.Load(file);
             framesdict = (SpriteReader.PList)MyPlist["frames"];
-            // The counter NextFishFrame is not reset in this method, so frames from fish1.xml, fish2.xml and
-            // fish3.xml get consecutive keys in FishFrame. Calling this method twice for the same
-            // file adds its frames again under new keys.
+            // The counter NextFishFrame is not reset in this method, so frames from fish1.xml,
+            // fish2.xml and fish3.xml get consecutive keys in FishFrame. Calling this method twice
+            // for the same file adds its frames again under new keys.
             foreach (KeyValuePair<string, object> g in framesdict)
             {
                 // Each frame's rectangle string and rotated flag are read directly from the frame
